@@ -1,0 +1,364 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+/// <summary>
+/// Results screen: reports scores, shows an ad, splits numbers into digit sprites and handles the
+/// menu, restart and resume buttons.
+/// </summary>
+public class ResultController : MonoBehaviour
+{
+    public static bool IsPause;
+    private float scale = 5.0f;
+    public GameObject blood;
+    public static GameObject bloodS;
+    private bool IsWeapon;
+    public static int countGame;
+    public List<Sprite> numbers;
+    public List<GameObject> bestrezultlist;
+    public List<GameObject> distancelist;
+    public List<GameObject> zomblist;
+    public static int bestthousands;
+    public static int besthundreds;
+    public static int besttens;
+    public static int bestsingle;
+    public static int zombthousands;
+    public static int zombhundreds;
+    public static int zombtens;
+    public static int zombsingle;
+    public static int distancetthousands;
+    public static int distancehundreds;
+    public static int distancetens;
+    public static int distancesingle;
+    public GUIStyle style;
+    private System.DateTime time;
+    public static GameObject Instance;
+
+    // Use this for initialization
+
+    private void Start()
+    {
+        ReportScore();
+        Instance = gameObject;
+
+        // Only runs of at least 50 distance are counted in countGame.
+        if (Move.distance >= 50)
+        {
+            countGame++;
+        }
+
+        // Any exception from the ad call is ignored so the rest of Start still runs.
+        try
+        {
+            AdmobVNTIS_Interstitial.jo.Call("showInterstitial", new object[] { });
+        }
+        catch (Exception e)
+        {
+
+        }
+
+        // Start time for the delay before the buttons appear in OnGUI.
+        time = DateTime.Now;
+        Coll.PlaySource.Stop();
+        StartFinishScene();
+
+        audio.Play();
+        bloodS = blood;
+        // When shown as a pause screen, the blood effect is hidden. ClearGmeSceneParam turns it
+        // back on through bloodS.
+        if (IsPause)
+        {
+            blood.SetActive(false);
+        }
+    }
+
+    public void StartFinishScene()
+    {
+        GooglePlayGames.PlayGamesPlatform.Activate();
+        // IsWeapon selects the kill display; otherwise best and distance are shown.
+        if (IsWeapon)
+        {
+            GenerateZomb();
+        }
+        else
+        {
+            GenerateBest();
+            GenerateDistance();
+        }
+    }
+
+    private void OnGUI()
+    {
+        // Buttons stay hidden until the Milliseconds part of the elapsed time reaches 400. time is
+        // then set to MinValue so later frames skip the check.
+        if (time == DateTime.MinValue || (DateTime.Now - time).Milliseconds >= 400)
+        {
+            time = DateTime.MinValue;
+            // Left button: resets the run state and loads "menu1".
+            if (GUI.Button(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / 3f, Screen.width / 6.5f), "  ", style))
+            {
+                ClearGmeSceneParam();
+                Application.LoadLevel("menu1");
+            }
+
+            // Right button: restarts in place, or resumes when this screen is a pause.
+            if (GUI.Button(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / 3f, Screen.width / 6.5f), "  ", style))
+            {
+                if (IsPause == false)
+                {
+                    LoadGameScene();
+                }
+                else
+                {
+                    RunStoppedGame();
+                }
+            }
+        }
+    }
+
+    private void LoadGameScene()
+    {
+        ClearGmeSceneParam();
+    }
+
+    /// <summary>
+    /// Resumes without resetting the run and removes the results object.
+    /// </summary>
+    public static void RunStoppedGame()
+    {
+        Coll.IsPlaingGame = true;
+        ZombiController.StartZombie();
+        Destroy(Instance);
+        Coll.IsGeneratedFinishScene = false;
+        IsPause = false;
+
+    }
+
+    /// <summary>
+    /// Full reset for a new run. bloodS must already be set by Start.
+    /// </summary>
+    public static void ClearGmeSceneParam()
+    {
+        Move.ChickenS.SetActive(true);
+
+        ClearAllParam();
+        Coll.IsPlaingGame = true;
+        Move.IsInCollider = false;
+        Destroy(Coll.TempFinishScene);
+        Coll.PlaySource.Play();
+        Coll.IsGeneratedFinishScene = false;
+
+        IsPause = false;
+        bloodS.SetActive(true);
+    }
+
+    /// <summary>
+    /// Sends the saved best and saved total kills to two leaderboards only when signed in. The
+    /// callbacks ignore the result.
+    /// </summary>
+    private void ReportScore()
+    {
+        int _score = PlayerPrefs.GetInt("BestResult");
+        int _zzomb_kill = PlayerPrefs.GetInt("zombie_main_deth_count");
+
+        if (screen.IsAuthentificate)
+        {
+            Social.ReportScore(_score, "YOUR_LEADERBOARD_ID_BEST", (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+
+            Social.ReportScore(_zzomb_kill, "YOUR_LEADERBOARD_ID_KILLS", (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+
+        }
+    }
+
+    /// <summary>
+    /// Each achievement method reports progress 50.0 and only when signed in.
+    /// </summary>
+    public static void ReportScoreAchive_500()
+    {
+        if (screen.IsAuthentificate == true)
+        {
+            Social.ReportProgress("YOUR_ACHIEVEMENT_ID_500", 50.0f, (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+        }
+    }
+    public static void ReportScoreAchive_1500()
+    {
+        if (screen.IsAuthentificate == true)
+        {
+            Social.ReportProgress("YOUR_ACHIEVEMENT_ID_1500", 50.0f, (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+        }
+    }
+    public static void ReportScoreAchive_2500()
+    {
+        if (screen.IsAuthentificate == true)
+        {
+            Social.ReportProgress("YOUR_ACHIEVEMENT_ID_2500", 50.0f, (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+        }
+    }
+    public static void ReportScoreAchive_5000()
+    {
+        if (screen.IsAuthentificate == true)
+        {
+            Social.ReportProgress("YOUR_ACHIEVEMENT_ID_5000", 50.0f, (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+        }
+    }
+    public static void ReportScoreAchive_9500()
+    {
+        if (screen.IsAuthentificate == true)
+        {
+            Social.ReportProgress("YOUR_ACHIEVEMENT_ID_9500", 50.0f, (success) =>
+            {
+                if (success)
+                {
+                }
+            });
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    /// <summary>
+    /// Saves a new best when this run went further, then splits it into four digits. 2705 gives 2,
+    /// 7, 0, 5.
+    /// </summary>
+    private void GenerateBest()
+    {
+        int _best = PlayerPrefs.GetInt("BestResult");
+        if (Move.distance > _best)
+        {
+            // The cast drops the fractional part of the distance.
+            _best = (int)Move.distance;
+            PlayerPrefs.SetInt("BestResult", _best);
+        }
+
+        // The thousands digit holds everything above 999, so 12345 gives 12.
+        bestthousands = _best / 1000;
+        _best = _best - bestthousands * 1000;
+        besthundreds = _best / 100;
+        _best = _best - besthundreds * 100;
+        besttens = _best / 10;
+        bestsingle = _best - besttens * 10;
+
+        SpriteRenderer nums = bestrezultlist[0].gameObject.GetComponent<SpriteRenderer>();
+        nums.sprite = numbers[bestsingle];
+
+        SpriteRenderer nums1 = bestrezultlist[1].gameObject.GetComponent<SpriteRenderer>();
+        nums1.sprite = numbers[besttens];
+
+        SpriteRenderer nums2 = bestrezultlist[2].gameObject.GetComponent<SpriteRenderer>();
+        nums2.sprite = numbers[besthundreds];
+
+        SpriteRenderer nums3 = bestrezultlist[3].gameObject.GetComponent<SpriteRenderer>();
+        nums3.sprite = numbers[bestthousands];
+    }
+
+    /// <summary>
+    /// Each step truncates the float, so 123.7 gives 0, 1, 2, 3.
+    /// </summary>
+    private void GenerateDistance()
+    {
+        float _best = Move.distance;
+
+        distancetthousands = (int)(_best / 1000);
+        _best = _best - distancetthousands * 1000;
+        distancehundreds = (int)(_best / 100);
+        _best = _best - distancehundreds * 100;
+        distancetens = (int)(_best / 10);
+        distancesingle = (int)(_best - distancetens * 10);
+
+        SpriteRenderer nums = distancelist[0].gameObject.GetComponent<SpriteRenderer>();
+        nums.sprite = numbers[distancesingle];
+
+        SpriteRenderer nums1 = distancelist[1].gameObject.GetComponent<SpriteRenderer>();
+        nums1.sprite = numbers[distancetens];
+
+        SpriteRenderer nums2 = distancelist[2].gameObject.GetComponent<SpriteRenderer>();
+        nums2.sprite = numbers[distancehundreds];
+
+        SpriteRenderer nums3 = distancelist[3].gameObject.GetComponent<SpriteRenderer>();
+        nums3.sprite = numbers[distancetthousands];
+    }
+
+    /// <summary>
+    /// Uses this run's kill count, not the saved total.
+    /// </summary>
+    public void GenerateZomb()
+    {
+        int _best = Move.zombie_main_deth_count;
+        zombthousands = _best / 1000;
+        _best = _best - zombthousands * 1000;
+        zombhundreds = _best / 100;
+        _best = _best - zombhundreds * 100;
+        zombtens = _best / 10;
+        zombsingle = _best - zombtens * 10;
+
+        SpriteRenderer nums = zomblist[0].gameObject.GetComponent<SpriteRenderer>();
+        nums.sprite = numbers[zombsingle];
+
+        SpriteRenderer nums1 = zomblist[1].gameObject.GetComponent<SpriteRenderer>();
+        nums1.sprite = numbers[zombtens];
+
+        SpriteRenderer nums2 = zomblist[2].gameObject.GetComponent<SpriteRenderer>();
+        nums2.sprite = numbers[zombhundreds];
+
+        SpriteRenderer nums3 = zomblist[3].gameObject.GetComponent<SpriteRenderer>();
+        nums3.sprite = numbers[zombthousands];
+    }
+
+    /// <summary>
+    /// Resets every game system for a new run.
+    /// </summary>
+    public static void ClearAllParam()
+    {
+        Move.ClearParam();
+        GetTexture.itemroad = 1;
+        Magnite.IsStarted = false;
+        StatusBar.ClearStatusBar();
+        // Undoes any pause that set timeScale to 0.
+        Time.timeScale = 1;
+        GenerateTukes.InstanceGenerateTukes.ClearAllTukes();
+        GenerateStarts.InstanceGenerateStarts.ClearAllStars();
+        GeneratePlushka.CleaFishka();
+        BackgroundMotion.BackgroundMotionInstance.SetStartPosition();
+        EnemyController.ClearZombieRunners();
+        EnemyController.SetStartPositionZombies();
+        ProgressBar.SetAllPullesTrue();
+        // Four lives; only the icon at index 3 is turned back on here.
+        Coll.heroLifeCounter = 4;
+        Coll.listLifeS[Coll.heroLifeCounter - 1].SetActive(true);
+        Coll.IsUnlimitedWeapon = false;
+        Coll.IsSetAura = false;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class camera : MonoBehaviour {
+	public Camera mainCamera;
+	public GameObject player;
+
+	void Update () {
+
+        if (!Coll.IsPlaingGame)
+        {
+			// Only applied while not playing, taking the player's z quaternion component as-is.
+			mainCamera.transform.rotation=new Quaternion(0,0,player.transform.rotation.z,0);
+        }
+	}
+}

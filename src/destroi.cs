@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class destroi : MonoBehaviour {
+	public GameObject TargetObject;
+
+	private void OnTriggerEnter() {
+		Destroy (TargetObject);
+	}
+}
