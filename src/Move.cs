@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Assets.Versions.Version.Scripts;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 
@@ -479,9 +478,9 @@ public class Move : MonoBehaviour
         finishTrigerS.transform.position = StartFinishTrigerPosition;
 
 
-        GenerateTukes.i = 0;
-        GenerateStarts.i = 0;
-        FinishTriger.i = 0;
+        GenerateTukes.TukesGenerationCount = 0;
+        GenerateStarts.StartsGenerationCount = 0;
+        FinishTriger.triggerCount = 0;
 
         Move.Energy = EnergyMax * 0.2f;
 

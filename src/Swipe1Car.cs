@@ -14,7 +14,7 @@ public class Swipe1Car:MonoBehaviour
 	void Update ()
 	{
 		// Cars react only on menu window 1, once timermenu has reached 3.5.
-		if (MenuManager.WindowsMenu == 1 && MenuManager.timermenu >= 3.5f) {
+		if (menu.WindowsMenu == 1 && menu.timermenu >= 3.5f) {
 			// FirstAnimation lets only one car play its entry animation.
 			if (Swipe.SwipeLevel == 0 && !Swipe.FirstAnimation) {
 				anim.SetInteger ("start", 1); //"1 top"

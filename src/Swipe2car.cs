@@ -12,7 +12,7 @@ public class Swipe2car : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (MenuManager.WindowsMenu == 1 && MenuManager.timermenu >= 3.5f) {
+		if (menu.WindowsMenu == 1 && menu.timermenu >= 3.5f) {
 			if (Swipe.SwipeLevel == 1 && !Swipe.FirstAnimation) {
 				anim.SetInteger ("start", 1); //"0 dowm"
 				Swipe.FirstAnimation = true;

@@ -13,7 +13,7 @@ public class Swipe5Car:MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (MenuManager.WindowsMenu == 1 && MenuManager.timermenu >= 3.5f) {
+		if (menu.WindowsMenu == 1 && menu.timermenu >= 3.5f) {
 			if (Swipe.SwipeLevel == 4 && !Swipe.FirstAnimation) {
 				anim.SetInteger ("start", 1); //"1 top"
 				Swipe.FirstAnimation = true;

@@ -76,7 +76,7 @@ public class shooting : MonoBehaviour
 			}
 			else
 			{
-				this.timer.Dispose();
+				this.timer.Stop();
 			}
 			IsShootingUzi = false;
 		}
@@ -90,7 +90,7 @@ public class shooting : MonoBehaviour
 			}
 			else
 			{
-				this.timer2.Dispose();
+				this.timer2.Stop();
 			}
 			IsShootingAk = false;
 		}
@@ -174,7 +174,7 @@ public class shooting : MonoBehaviour
 			else
 			{
 				shooting.shoots = 0;
-				this.timer.Dispose();
+				this.timer.Stop();
 				// The cast relies on TypeGun order matching the StatusBar component order.
 				StatusBar.statusbarInstance.components[(int)Move.CurrentTypeGuns].SetActive(false);
 				Move.CurrentTypeGuns = Move.TypeGuns;
@@ -201,7 +201,7 @@ public class shooting : MonoBehaviour
 			else
 			{
 				shooting.shoots = 0;
-				this.timer2.Dispose();
+				this.timer2.Stop();
 				StatusBar.statusbarInstance.components[(int)Move.CurrentTypeGuns].SetActive(false);
 				Move.CurrentTypeGuns = Move.TypeGuns;
 				StatusBar.statusbarInstance.components[(int)Move.CurrentTypeGuns].SetActive(true);
@@ -228,7 +228,7 @@ public class shooting : MonoBehaviour
 			{
 				shooting.shoots = 0;
 				// Drb shares timer2 with the AK.
-				this.timer2.Dispose();
+				this.timer2.Stop();
 				StatusBar.statusbarInstance.components[(int)Move.CurrentTypeGuns].SetActive(false);
 				Move.CurrentTypeGuns = Move.TypeGuns;
 				StatusBar.statusbarInstance.components[(int)Move.CurrentTypeGuns].SetActive(true);
