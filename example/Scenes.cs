@@ -229,8 +229,8 @@ public static class Scenes
 			backgrounds[i] = Make("background" + (i + 1), 0, i * 28.05f, null, "background");
 			backgrounds[i].transform.localPosition += new Vector3(0, 0, 6);
 			Box(backgrounds[i], 8, 28.05f, true);
-			backgrounds[i].AddComponent<GetTexture>();
 		}
+		backgrounds[0].AddComponent<GetTexture>();
 		backgrounds[0].AddComponent<BackgroundMotion>().newbg = backgrounds[1];
 		backgrounds[1].AddComponent<BackgroundMotion>().newbg = backgrounds[0];
 

@@ -138,7 +138,7 @@ namespace UnityEngine
 			var parts = name.Trim('/').Split('/');
 			foreach (var go in Engine.SceneObjects())
 			{
-				var t = go.name == parts[0] ? go.transform : null;
+				var t = go.name == parts[0] && go.activeInHierarchy ? go.transform : null;
 				for (int i = 1; i < parts.Length && t != null; i++)
 					t = t.children.FirstOrDefault(ch => ch.name == parts[i] && ch.gameObject.activeSelf);
 				if (t != null)
