@@ -96,14 +96,18 @@ public class Jobs
 	public void TapFiresTheGunAndSpendsOneRound()
 	{
 		Play.Load("game");
-		Play.Frames(1);
+		Input.HostHold(390, 100);
+		Play.Frames(10);
+		Input.HostRelease();
 		Play.Click(240, 300);
 		Play.Frames(1);
 		Assert.Equal(1, Play.Count("bullet(Clone)"));
 		Assert.Equal(19, Play.ActiveAmmo);
 		Assert.Contains("sound: shot pistol", Play.Printed);
 		Assert.Equal(1, Play.Animator("carcar/chicken", "pos"));
-		Play.Seconds(2);
+		Play.Frames(80);
+		Assert.Equal(1, Play.Count("bullet(Clone)"));
+		Play.Frames(6);
 		Assert.Equal(0, Play.Count("bullet(Clone)"));
 	}
 
@@ -232,17 +236,22 @@ public class Jobs
 	{
 		Play.Load("game");
 		Play.Frames(1);
-		Color32 before = GetTexture.CurrentCorol, target = GetTexture.CurrentCorol2;
-		Play.Frames(1);
-		Color32 now = GetTexture.CurrentCorol;
-		Assert.True(System.Math.Abs(now.r - before.r) <= 1 && System.Math.Abs(now.g - before.g) <= 1 && System.Math.Abs(now.b - before.b) <= 1);
-		Assert.True(now.r == target.r || now.r - before.r == System.Math.Sign(target.r - before.r));
+		Color32 before = GetTexture.CurrentCorol, now = before;
+		int item = GetTexture.itemroad;
+		for (int i = 0; i < 600; i++)
+		{
+			before = GetTexture.CurrentCorol;
+			Play.Frames(1);
+			Color32 target = GetTexture.CurrentCorol2;
+			now = GetTexture.CurrentCorol;
+			Assert.Equal(before.r + System.Math.Sign(target.r - before.r), now.r);
+			Assert.Equal(before.g + System.Math.Sign(target.g - before.g), now.g);
+			Assert.Equal(before.b + System.Math.Sign(target.b - before.b), now.b);
+		}
 		Assert.Equal((Color)now, Play.Find("background1").GetComponent<SpriteRenderer>().color);
 		Assert.Equal((Color)now, Play.Find("carcar").GetComponent<MeshRenderer>().materials[0].color);
 		Assert.Equal((Color)before, CollectionRoads.Roads[3].GetComponent<SpriteRenderer>().color);
-		int item = GetTexture.itemroad;
-		Play.Seconds(2);
-		Assert.True(GetTexture.itemroad > item);
+		Assert.Equal(item + 6, GetTexture.itemroad);
 	}
 
 	[Fact]

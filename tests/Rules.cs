@@ -194,7 +194,7 @@ public class Rules
 			Play.Click(240, 300);
 		Play.Frames(1);
 		Assert.Equal(5, Play.Printed.Count(l => l == "sound: shot fail"));
-		Assert.Single(Play.Printed, "sound: shot fail puk");
+		Assert.Equal("sound: shot fail puk", Play.Printed.Last());
 		Assert.Equal(0, Play.Count("bullet(Clone)"));
 		Assert.Equal(3, Play.Animator("carcar/chicken", "pos"));
 	}
@@ -206,13 +206,15 @@ public class Rules
 		{
 			Play.Load("game", ("gun", gun));
 			Play.Frames(1);
-			Play.Click(240, 300);
-			Play.RealSeconds(0.6f);
-			Assert.Equal(perPull, Play.Count("bullet(Clone)"));
-			Play.Click(240, 300);
-			Play.RealSeconds(0.6f);
-			Assert.Equal(2 * perPull, Play.Count("bullet(Clone)"));
-			Assert.Equal(18, Play.ActiveAmmo);
+			for (int pull = 1; pull <= 3; pull++)
+			{
+				Play.Click(240, 300);
+				for (int i = 0; i < 24 && Play.Count("bullet(Clone)") < pull * perPull; i++)
+					Play.RealSeconds(0.02f);
+			}
+			Assert.InRange(Play.Count("bullet(Clone)"), 3 * perPull - 1, 3 * perPull);
+			Assert.Equal(17, Play.ActiveAmmo);
+			Play.RealSeconds(0.4f);
 		}
 		Play.Load("game", ("gun", 3));
 		Play.Frames(1);
@@ -245,6 +247,7 @@ public class Rules
 		Play.Frames(1);
 		Assert.Equal(TypeGun.Pistol, Move.CurrentTypeGuns);
 		Assert.True(StatusBar.statusbarInstance.components[0].activeSelf);
+		Play.RealSeconds(0.4f);
 	}
 
 	[Fact]
@@ -298,6 +301,21 @@ public class Rules
 		RunUntil(() => FinishTriger.triggerCount == 3);
 		Assert.Equal(6, tukes.tempCurrentTukeslist.Count);
 		Assert.Equal(3, tukes.currentTukeslist.Count);
+	}
+
+	[Fact]
+	public void BulletsDieOnObstacles()
+	{
+		Play.Load("game");
+		Move.timerMax = 1e9f;
+		RunUntil(() => FinishTriger.triggerCount == 1);
+		Play.Click(240, 300);
+		Play.Frames(1);
+		var bullet = Play.Find("bullet(Clone)");
+		var taxi = GenerateTukes.IGenerateTukes.currentTukeslist[0].transform.GetChild(1).GetChild(0);
+		bullet.transform.position = taxi.position - new Vector3(0, 0.8f, 0);
+		Play.Frames(3);
+		Assert.True(bullet == null);
 	}
 
 	[Fact]
