@@ -219,7 +219,7 @@ public class Jobs
 		Assert.Equal("digit7", Play.Find("finishscene(Clone)/kills/digits/1").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(77, GooglePlayGames.PlayGamesPlatform.Instance.Leaderboards["YOUR_LEADERBOARD_ID_KILLS"]);
 		Assert.Equal(1, AdmobVNTIS_Interstitial.InterstitialsShown);
-		Play.RealSeconds(0.45f);
+		Play.WaitForResultButtons();
 		Play.Click(400, 700);
 		Play.Frames(1);
 		Assert.True(Coll.IsPlaingGame);

@@ -98,6 +98,13 @@ public static class Play
 		}
 	}
 
+	/// <summary>Waits in real time for the results buttons, which show after 0.4 s of the clock.</summary>
+	public static void WaitForResultButtons()
+	{
+		for (int i = 0; i < 100 && !Drawn("(323.9, 668, 160, 73.8)"); i++)
+			RealSeconds(0.02f);
+	}
+
 	public static int Count(string name) { return Engine.SceneObjects().Count(g => g.name == name && g.activeInHierarchy); }
 
 	public static int ActiveAmmo { get { return ProgressBar.puliS.Count(p => p.activeSelf); } }

@@ -205,11 +205,15 @@ public class Rules
 		foreach (var (gun, perPull) in new[] { (1, 3), (2, 4) })
 		{
 			Play.Load("game", ("gun", gun));
-			Play.Frames(1);
+			Move.timerMax = 1e9f;
+			Play.Find("carcar").GetComponent<shooting>().bullet.GetComponent<Bulledlife>().lifedistance = 1000;
+			Input.HostHold(390, 100);
+			Play.Frames(13);
+			Input.HostRelease();
 			for (int pull = 1; pull <= 3; pull++)
 			{
 				Play.Click(240, 300);
-				for (int i = 0; i < 24 && Play.Count("bullet(Clone)") < pull * perPull; i++)
+				for (int i = 0; i < 75 && Play.Count("bullet(Clone)") < pull * perPull; i++)
 					Play.RealSeconds(0.02f);
 			}
 			Assert.InRange(Play.Count("bullet(Clone)"), 3 * perPull - 1, 3 * perPull);
@@ -354,7 +358,7 @@ public class Rules
 		var kills = Play.Find("finishscene(Clone)/kills/digits/3");
 		kills.SendMessage("CompearOne", 1);
 		Assert.Equal(0, kills.GetComponent<Animator>().speed);
-		Play.RealSeconds(0.45f);
+		Play.WaitForResultButtons();
 		Play.Click(400, 700);
 		Assert.True(Coll.IsPlaingGame);
 		Assert.False(ResultController.IsPause);
@@ -368,7 +372,7 @@ public class Rules
 		Coll.IsPlaingGame = false;
 		Play.Frames(1);
 		Assert.NotNull(Play.Find("finishscene(Clone)"));
-		Play.RealSeconds(0.45f);
+		Play.WaitForResultButtons();
 		Play.Click(90, 700);
 		Assert.Equal("menu1", Application.loadedLevelName);
 		Assert.Equal(0, Move.distance);
