@@ -215,6 +215,7 @@ public class Rules
 				Play.Click(240, 300);
 				for (int i = 0; i < 75 && Play.Count("bullet(Clone)") < pull * perPull; i++)
 					Play.RealSeconds(0.02f);
+				Play.RealSeconds(0.2f);
 			}
 			Assert.InRange(Play.Count("bullet(Clone)"), 3 * perPull - 1, 3 * perPull);
 			Assert.Equal(17, Play.ActiveAmmo);
