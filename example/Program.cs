@@ -82,8 +82,10 @@ public static class Program
 		{
 			var sprite = go.GetComponent<SpriteRenderer>();
 			var animator = go.GetComponent<Animator>();
+			var text = go.GetComponent<GUIText>();
 			Console.WriteLine("  " + Engine.PathOf(go) + " " + go.transform.position
 				+ (sprite != null && sprite.sprite != null ? " sprite " + sprite.sprite.name : "")
+				+ (text != null && text.text != "" ? " text \"" + text.text + "\"" : "")
 				+ (animator != null && animator.values.Count > 0 ? " animator " + string.Join(" ", animator.values.Select(v => v.Key + "=" + v.Value)) + " speed " + animator.speed : ""));
 		}
 		foreach (var drawn in GUI.LastDrawn)
