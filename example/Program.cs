@@ -58,13 +58,16 @@ public static class Program
 				case "key": Input.HostKey(Enum.Parse<KeyCode>(w[1], true)); break;
 				case "tilt": Input.HostTilt(x(1)); break;
 				case "send":
-					var target = GameObject.Find(w[1]);
+					// The object's path may hold spaces ("Main Camera/minuslife"); the method and its int come last.
+					int value, last = int.TryParse(w[w.Length - 1], out value) ? w.Length - 2 : w.Length - 1;
+					string path = string.Join(" ", w.Skip(1).Take(last - 1));
+					var target = GameObject.Find(path);
 					if (target == null)
-						Console.WriteLine("no active object " + w[1]);
-					else if (w.Length > 3)
-						target.SendMessage(w[2], int.Parse(w[3]));
+						Console.WriteLine("no active object " + path);
+					else if (last < w.Length - 1)
+						target.SendMessage(w[last], value);
 					else
-						target.SendMessage(w[2]);
+						target.SendMessage(w[last]);
 					continue;
 				case "look": Look(); continue;
 				default: Console.WriteLine("unknown command: " + w[0]); continue;
