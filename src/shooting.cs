@@ -346,5 +346,6 @@ public class shooting : MonoBehaviour
 	private void OnDisable()
 	{
 		this.timer.Dispose();
+		this.timer2.Dispose();
 	}
 }

@@ -14,6 +14,8 @@ public static class Play
 	public static void Load(string scene, params (string key, int value)[] prefs)
 	{
 		Engine.Reset();
+		// A burst timer's last tick may still be on its way.
+		System.Threading.Thread.Sleep(50);
 		Fresh();
 		Engine.UsePrefs(null);
 		foreach (var (key, value) in prefs)

@@ -231,6 +231,19 @@ public class Rules
 	}
 
 	[Fact]
+	public void LeavingTheRunMidBurstLeavesNoBurstBehind()
+	{
+		Play.Load("game", ("gun", 2));
+		Play.Frames(1);
+		Play.Click(240, 300);
+		Play.RealSeconds(0.12f);
+		Application.LoadLevel("game");
+		Play.Frames(1);
+		Play.RealSeconds(0.5f);
+		Assert.Equal(0, Play.Count("bullet(Clone)"));
+	}
+
+	[Fact]
 	public void APickedUpGunFiresThreeFreeShotsThenTheBaseGunReturns()
 	{
 		Play.Load("game");
