@@ -96,15 +96,12 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
 			Engine.Print("sound: " + (clip == null ? "(none)" : clip.name));
 		}
 
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1); }
 
@@ -131,7 +128,6 @@ namespace UnityEngine
 
 	public sealed class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 	}
 
@@ -142,7 +138,6 @@ namespace UnityEngine
 
 	public sealed class GUITexture : Behaviour
 	{
-		public Texture texture;
 		public Rect pixelInset;
 
 		/// <summary>The inset is in pixels, placed at the object's position in screen fractions.</summary>

@@ -173,10 +173,7 @@ namespace UnityEngine
 		public Renderer renderer { get { return owner.renderer; } }
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour
 	{
