@@ -54,7 +54,11 @@ public static class Program
 				case "click": Input.HostClick(x(1), y(2)); break;
 				case "hold": Input.HostHold(x(1), y(2)); break;
 				case "release": Input.HostRelease(); break;
-				case "touch": Input.HostTouch(Enum.Parse<TouchPhase>(w[1], true), x(2), y(3), w.Length > 4 ? int.Parse(w[4]) : 0); break;
+				case "touch":
+					// Each finger is PHASE X Y FINGER, all in the same frame; the last finger's id may be left out.
+					for (int k = 1; k + 2 < w.Length; k += 4)
+						Input.HostTouch(Enum.Parse<TouchPhase>(w[k], true), x(k + 1), y(k + 2), k + 3 < w.Length ? int.Parse(w[k + 3]) : 0);
+					break;
 				case "key": Input.HostKey(Enum.Parse<KeyCode>(w[1], true)); break;
 				case "tilt": Input.HostTilt(x(1)); break;
 				case "send":
@@ -77,17 +81,19 @@ public static class Program
 		return 0;
 	}
 
-	/// <summary>The loaded level, each active object, and the GUI drawn in the last frame.</summary>
+	/// <summary>The loaded level, each active object (with its renderer's colour), and the GUI drawn in the last frame.</summary>
 	static void Look()
 	{
 		Console.WriteLine("level " + Application.loadedLevelName + " at " + Time.time.ToString("0.00") + " s");
 		foreach (var go in Engine.SceneObjects().Where(g => g.activeInHierarchy))
 		{
 			var sprite = go.GetComponent<SpriteRenderer>();
+			var mesh = go.GetComponent<MeshRenderer>();
 			var animator = go.GetComponent<Animator>();
 			var text = go.GetComponent<GUIText>();
 			Console.WriteLine("  " + Engine.PathOf(go) + " " + go.transform.position
 				+ (sprite != null && sprite.sprite != null ? " sprite " + sprite.sprite.name : "")
+				+ (sprite != null ? " color " + (Color32)sprite.color : mesh != null ? " color " + (Color32)mesh.materials[0].color : "")
 				+ (text != null && text.text != "" ? " text \"" + text.text + "\"" : "")
 				+ (animator != null && animator.values.Count > 0 ? " animator " + string.Join(" ", animator.values.Select(v => v.Key + "=" + v.Value)) + " speed " + animator.speed : ""));
 		}

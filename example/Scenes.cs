@@ -119,8 +119,8 @@ public static class Scenes
 		var steering = car.AddComponent<TouchSteering>();
 		steering.car = car;
 		steering.car1 = Make("body", 0, 0, car, "car");
-		steering.addspeed = 1;
-		steering.maxspeed = 12;
+		steering.addspeed = 2;
+		steering.maxspeed = 10;
 		steering.LeftTexture = left;
 		steering.RightTexture = right;
 		car.AddComponent<car>();
@@ -173,7 +173,7 @@ public static class Scenes
 		destroyer.AddComponent<BoxCollider>().isTrigger = true;
 		destroyer.GetComponent<BoxCollider>().size = new Vector3(8, 1, 1);
 		destroyer.AddComponent<destroi>().TargetObject = sign;
-		var down = Make("downboard", 0, 32);
+		var down = Make("downboard", 0, 24);
 		Box(down, 8, 1, true);
 		down.AddComponent<DownBoard>();
 	}
@@ -212,17 +212,7 @@ public static class Scenes
 		var leftTexture = Make("lefttexture").AddComponent<GUITexture>();
 		leftTexture.pixelInset = new Rect(0, 0, Screen.width / 2, Screen.height / 3);
 
-		// The road: sixteen pieces, and on each segment three star groups of which one shows.
-		var collection = Make("collection");
-		var roads = collection.AddComponent<CollectionRoads>();
-		for (int i = 0; i < 16; i++)
-		{
-			var road = Make(i == 0 ? "start" : i == 15 ? "end" : "road" + i, 0, 0, collection, "road");
-			roads.roads.Add(road);
-			for (int g = 1; g <= 3 && i > 0 && i < 15; g++)
-				StarGroup("star" + g, road, (g - 2) * 2.5f, 2 + g * 3);
-		}
-
+		// The backgrounds first: the one with GetTexture steps the shared colour before the roads take it.
 		var backgrounds = new GameObject[2];
 		for (int i = 0; i < 2; i++)
 		{
@@ -233,6 +223,17 @@ public static class Scenes
 		backgrounds[0].AddComponent<GetTexture>();
 		backgrounds[0].AddComponent<BackgroundMotion>().newbg = backgrounds[1];
 		backgrounds[1].AddComponent<BackgroundMotion>().newbg = backgrounds[0];
+
+		// The road: sixteen pieces, and on each segment three star groups of which one shows.
+		var collection = Make("collection");
+		var roads = collection.AddComponent<CollectionRoads>();
+		for (int i = 0; i < 16; i++)
+		{
+			var road = Make(i == 0 ? "start" : i == 15 ? "end" : "road" + i, 0, 0, collection, "road");
+			roads.roads.Add(road);
+			for (int g = 1; g <= 3 && i > 0 && i < 15; g++)
+				StarGroup("star" + g, road, (g - 2) * 2.5f, 2 + g * 3);
+		}
 
 		// Obstacle rows: three "snop" holders and a "board" strip that counts a tick as the car passes.
 		var tukes = Make("tukes").AddComponent<GenerateTukes>();

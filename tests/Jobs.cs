@@ -30,6 +30,8 @@ public class Jobs
 		Assert.Equal(TypeGun.Uzy, Move.CurrentTypeGuns);
 		Assert.Equal(1, PlayerPrefs.GetInt("gun"));
 		Assert.Equal(1, PlayerPrefs.GetInt("selected_gun"));
+		Assert.True(Play.Drawn("\"  \" style uzy_selected"));
+		Assert.True(Play.Drawn("\"  \" style drb_lock"));
 		Play.Key(KeyCode.Escape);
 		Play.Seconds(1.2f);
 		Assert.Equal("menu1", Application.loadedLevelName);
@@ -250,7 +252,7 @@ public class Jobs
 		}
 		Assert.Equal((Color)now, Play.Find("background1").GetComponent<SpriteRenderer>().color);
 		Assert.Equal((Color)now, Play.Find("carcar").GetComponent<MeshRenderer>().materials[0].color);
-		Assert.Equal((Color)before, CollectionRoads.Roads[3].GetComponent<SpriteRenderer>().color);
+		Assert.Equal((Color)now, CollectionRoads.Roads[3].GetComponent<SpriteRenderer>().color);
 		Assert.Equal(item + 6, GetTexture.itemroad);
 	}
 
@@ -292,6 +294,11 @@ public class Jobs
 			Play.Frames(1);
 		}
 		Assert.True(car.transform.position.x < -1);
+		float x = car.transform.position.x;
+		Input.HostTouch(TouchPhase.Moved, 60, 100, 0);
+		Input.HostTouch(TouchPhase.Moved, 420, 100, 1);
+		Play.Frames(1);
+		Assert.Equal(x + 2 * 6 * 0.02f, car.transform.position.x, 4);
 		float light = Play.Find("light").GetComponent<Light>().intensity;
 		Assert.InRange(light, 0.4f, 4f);
 		Play.Seconds(2);
@@ -300,6 +307,8 @@ public class Jobs
 		Assert.Equal(21, Engine.SceneObjects().Count(g => g.name.StartsWith("block")));
 		Assert.Null(Play.Find("sign"));
 		Play.Seconds(3);
+		Assert.Equal(10, car.GetComponent<TouchSteering>().speed, 1);
+		Assert.True(car.rigidbody2D.isKinematic);
 		Assert.Equal(1, end.stop);
 		float seconds = ElapsedTimer.ElapsedSeconds;
 		Assert.True(Play.Drawn(seconds.ToString("F2")));

@@ -102,7 +102,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Adds the required components first, gives null list, array and GUI style fields an empty
-		/// value as serialization would, and wakes the component when its object is in the scene.
+		/// value as serialization would (a style named after its field, as its placeholder art), and
+		/// wakes the component when its object is in the scene.
 		/// </summary>
 		public Component AddComponent(Type type)
 		{
@@ -117,7 +118,9 @@ namespace UnityEngine
 						continue;
 					if (f.FieldType.IsArray)
 						f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-					else if ((f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) || f.FieldType == typeof(GUIStyle) || f.FieldType == typeof(GUISkin))
+					else if (f.FieldType == typeof(GUIStyle))
+						f.SetValue(c, new GUIStyle { name = f.Name });
+					else if ((f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) || f.FieldType == typeof(GUISkin))
 						f.SetValue(c, Activator.CreateInstance(f.FieldType));
 				}
 			Engine.Wake(this);

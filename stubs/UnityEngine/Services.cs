@@ -140,18 +140,25 @@ namespace UnityEngine
 
 	public class GUIStyleState
 	{
-		public Color textColor;
+		Color color;
+		internal bool colorSet;
+
+		public Color textColor { get { return color; } set { color = value; colorSet = true; } }
 	}
 
+	/// <summary>A style's art is a placeholder: its name, and the text colour that a script set.</summary>
 	public class GUIStyle
 	{
+		public string name = "";
 		public GUIStyleState normal = new GUIStyleState();
 		public int fontSize;
+
+		public override string ToString() { return "style " + name + (normal.colorSet ? " color " + (Color32)normal.textColor : ""); }
 	}
 
 	public class GUISkin : Object
 	{
-		public GUIStyle button = new GUIStyle();
+		public GUIStyle button = new GUIStyle { name = "button" };
 	}
 
 	/// <summary>
@@ -164,7 +171,7 @@ namespace UnityEngine
 		static List<string> drawing = new List<string>();
 		static bool taken;
 
-		/// <summary>What was drawn in the last frame: kind, rect and text.</summary>
+		/// <summary>What was drawn in the last frame: kind, rect, text and style.</summary>
 		public static IReadOnlyList<string> LastDrawn { get; private set; } = new List<string>();
 
 		internal static void BeginFrame()
@@ -187,7 +194,7 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			drawing.Add("button " + position + " \"" + text + "\"");
+			drawing.Add("button " + position + " \"" + text + "\" " + style);
 			return Input.clicked && Take(position);
 		}
 
@@ -196,7 +203,7 @@ namespace UnityEngine
 
 		public static bool RepeatButton(Rect position, string text, GUIStyle style)
 		{
-			drawing.Add("repeat button " + position + " \"" + text + "\"");
+			drawing.Add("repeat button " + position + " \"" + text + "\" " + style);
 			if (!Input.mouseHeld || !position.Contains(Point))
 				return false;
 			if (Input.clicked)
