@@ -137,6 +137,7 @@ public class GenerateStarts : MonoBehaviour
                 if (obj.transform.position.y <= end_position.position.y + 0.5f && obj.transform.position.y >= end_position.position.y - 0.5f && obj.transform.position.x <= end_position.position.x + 0.5f && obj.transform.position.x >= end_position.position.x - 0.5f)
                 {
                     starts.RemoveAt(i);
+                    i--;
                     continue;
                 }
                 if (obj.transform.position.y > end_position.position.y)

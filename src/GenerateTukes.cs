@@ -68,7 +68,7 @@ public class GenerateTukes : MonoBehaviour
                     if (!currentTukeslist.Contains(obj))
                     {
                         ChangePositionForTukes(obj);
-                        obj.transform.position = new Vector3(0, LastObject + HeightBetweenTukes * j, tukeslist[RndList[j]].transform.position.z);
+                        obj.transform.position = new Vector3(0, LastObject + HeightBetweenTukes * j, obj.transform.position.z);
                         obj.SetActive(true);
                         currentTukeslist.Add(obj);
                         tempCurrentTukeslist.Add(obj);

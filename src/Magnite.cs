@@ -42,6 +42,7 @@ public class Magnite : MonoBehaviour
 				if (v.transform.position.y <= tf.position.y + 0.5f && v.transform.position.y >= tf.position.y -0.5f 
 						&& v.transform.position.x <= tf.position.x + 0.5f && v.transform.position.x >= tf.position.x - 0.5f) {
 					starts.RemoveAt(CurrentIndex);
+					CurrentIndex--;
 				}else {
 					if (v.transform.position.y > tf.position.y){
 						// Each frame the object closes a fraction Move.speed * deltaTime of the

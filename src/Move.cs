@@ -212,8 +212,8 @@ public class Move : MonoBehaviour
         StartFinishTrigerPosition = finishTriger.transform.position;
 
         NeutralRotation = new Quaternion(zero, zero, zero, 180);
-        qPlus25 = new Quaternion(zero, zero, 25, 180);
-        qMinus25 = new Quaternion(zero, zero, -25, 180);
+        qPlus25 = Quaternion.Euler(new Vector3(zero, zero, 25));
+        qMinus25 = Quaternion.Euler(new Vector3(zero, zero, -25));
         CarTransform = car.transform;
         CarRotationTransform = car1.transform;
 
@@ -222,8 +222,8 @@ public class Move : MonoBehaviour
     }
 
     /// <summary>
-    /// With more than three open guns none of the branches run and Count_Zombie_Max keeps its
-    /// previous value (0 on first load would make the division below infinite).
+    /// Each count of open guns has its stage's maximum; with all four open it is the last stage's
+    /// 1500 until that stage is done, then -1 as ZombiController leaves it, matching no stage.
     /// </summary>
     private void SetMaxSizeBloodColba()
     {
@@ -238,6 +238,10 @@ public class Move : MonoBehaviour
         if (weapons.Count_open_guns == 3)
         {
             Count_Zombie_Max = 1500;
+        }
+        if (weapons.Count_open_guns >= 4)
+        {
+            Count_Zombie_Max = PlayerPrefs.GetInt("IsHidenMinzure") == 1 ? -1 : 1500;
         }
 
         // Example: 1080 px wide screen and 500 zombies gives 1080*1.05/500 = 2.268 px per zombie,
@@ -409,10 +413,12 @@ public class Move : MonoBehaviour
 
             // The full-screen button dismisses the new-weapon panel only after timerForNewWeapon
             // seconds, so a tap left over from play cannot close it instantly; dismissing restores
-            // the speed saved in SetNewWeapon.
+            // the speed saved in SetNewWeapon. OnGUI runs for every GUI event, so the time is
+            // added in the one repaint of each frame.
             if (IsNewWeapon)
             {
-                TemptimerForNewWeapon += Time.deltaTime;
+                if (Event.current.type == EventType.Repaint)
+                    TemptimerForNewWeapon += Time.deltaTime;
                 if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), string.Empty))
                 {
                     if (TemptimerForNewWeapon >= timerForNewWeapon) {

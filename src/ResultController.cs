@@ -38,7 +38,6 @@ public class ResultController : MonoBehaviour
 
     private void Start()
     {
-        ReportScore();
         Instance = gameObject;
 
         // Only runs of at least 50 distance are counted in countGame.
@@ -61,6 +60,8 @@ public class ResultController : MonoBehaviour
         time = DateTime.Now;
         Coll.PlaySource.Stop();
         StartFinishScene();
+        // After StartFinishScene, which saves a new best first.
+        ReportScore();
 
         audio.Play();
         bloodS = blood;
@@ -122,11 +123,13 @@ public class ResultController : MonoBehaviour
     }
 
     /// <summary>
-    /// Resumes without resetting the run and removes the results object.
+    /// Resumes without resetting the run, restarts the music that Start stopped and removes the
+    /// results object.
     /// </summary>
     public static void RunStoppedGame()
     {
         Coll.IsPlaingGame = true;
+        Coll.PlaySource.Play();
         ZombiController.StartZombie();
         Destroy(Instance);
         Coll.IsGeneratedFinishScene = false;
@@ -263,7 +266,8 @@ public class ResultController : MonoBehaviour
             PlayerPrefs.SetInt("BestResult", _best);
         }
 
-        // The thousands digit holds everything above 999, so 12345 gives 12.
+        // Four digits show at most 9999, so 12345 shows as 9999.
+        _best = Mathf.Min(_best, 9999);
         bestthousands = _best / 1000;
         _best = _best - bestthousands * 1000;
         besthundreds = _best / 100;
@@ -285,11 +289,11 @@ public class ResultController : MonoBehaviour
     }
 
     /// <summary>
-    /// Each step truncates the float, so 123.7 gives 0, 1, 2, 3.
+    /// Each step truncates the float, so 123.7 gives 0, 1, 2, 3; 9999 is the most four digits show.
     /// </summary>
     private void GenerateDistance()
     {
-        float _best = Move.distance;
+        float _best = Mathf.Min(Move.distance, 9999);
 
         distancetthousands = (int)(_best / 1000);
         _best = _best - distancetthousands * 1000;

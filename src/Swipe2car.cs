@@ -37,6 +37,7 @@ public class Swipe2car : MonoBehaviour
 			}	
 			if (Swipe.SwipeLevel == 0 && !Swipe.Right) {
 				anim.SetInteger ("right", 2); // "2 dowm"
+				Swipe.Right = true;
 			}
 		}
 	}

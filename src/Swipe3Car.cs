@@ -35,6 +35,7 @@ public class Swipe3Car : MonoBehaviour
 			}	
 			if (Swipe.SwipeLevel == 1 && !Swipe.Right) {
 				anim.SetInteger ("right", 2); // "2 dowm"
+				Swipe.Right = true;
 			}
 		}
 	}

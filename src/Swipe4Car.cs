@@ -35,6 +35,7 @@ public class Swipe4Car : MonoBehaviour
 			}	
 			if (Swipe.SwipeLevel == 2 && !Swipe.Right) {
 				anim.SetInteger ("right", 2); // "2 dowm"
+				Swipe.Right = true;
 			}
 		}
 	}

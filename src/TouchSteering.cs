@@ -42,9 +42,9 @@ public class TouchSteering : MonoBehaviour
 
     private void Awake()
     {
-        NeutralRotation = new Quaternion(0, 0, 0, 0);
-        qPlus25 = new Quaternion(0, 0, 25, 180);
-        qMinus25 = new Quaternion(0, 0, -25, 180);
+        NeutralRotation = Quaternion.identity;
+        qPlus25 = Quaternion.Euler(new Vector3(0, 0, 25));
+        qMinus25 = Quaternion.Euler(new Vector3(0, 0, -25));
         CarTransform = car.transform;
         CarRotationTransform = car1.transform;
 
@@ -113,11 +113,11 @@ public class TouchSteering : MonoBehaviour
                 {
                     if (IsPresButton2)
                     {
-                        PressButton11();
+                        PressButton22();
                     }
                     else if (IsPresButton1)
                     {
-                        PressButton22();
+                        PressButton11();
                     }
                 }
             }

@@ -17,8 +17,9 @@ public class ZombResult:MonoBehaviour
 	void Start ()
 	{
 		
-		// Splits the lifetime kill count into four digits, e.g. 2347 gives 2, 3, 4 and 7.
-		var start_zombcount = PlayerPrefs.GetInt ("zombie_main_deth_count");
+		// Splits the lifetime kill count into four digits, e.g. 2347 gives 2, 3, 4 and 7; four
+		// digits show at most 9999.
+		var start_zombcount = Mathf.Min (PlayerPrefs.GetInt ("zombie_main_deth_count"), 9999);
 		
 		zombthousands = start_zombcount / 1000;
 		start_zombcount -= zombthousands * 1000;

@@ -57,6 +57,7 @@ public class ZombiController:MonoBehaviour
 		if (type == TypeZombie.Down) {
 			if (cachedTransform.position.y < EnemyController.positionForDestroyZombS.position.y) {
 				EnemyController.ZobbieRunnerList.Remove (gameObject);
+				ZombiesBack.Remove (this);
 				Destroy (gameObject);
 			}
 		}
@@ -145,10 +146,11 @@ public class ZombiController:MonoBehaviour
 
 	void OnTriggerStay2D (Collider2D o)
 	{
-		// A zombie still touching "snop" that never got 0.2 units in is removed rather than
-		// queued.
+		// A zombie still touching "snop" that never got 0.2 units in is removed, from the
+		// queue that OnTriggerEnter2D put it in too.
 		if (o.gameObject.name == "snop" && !IsEntered && type == TypeZombie.Down) {
 			EnemyController.ZobbieRunnerList.Remove (gameObject);
+			ZombiesBack.Remove (this);
 			Destroy (gameObject);
 		}
 	}

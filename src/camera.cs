@@ -8,8 +8,8 @@ public class camera : MonoBehaviour {
 
         if (!Coll.IsPlaingGame)
         {
-			// Only applied while not playing, taking the player's z quaternion component as-is.
-			mainCamera.transform.rotation=new Quaternion(0,0,player.transform.rotation.z,0);
+			// Only applied while not playing, taking the player's turn about z.
+			mainCamera.transform.rotation=new Quaternion(0,0,player.transform.rotation.z,player.transform.rotation.w);
         }
 	}
 }

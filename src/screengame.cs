@@ -16,8 +16,9 @@ public class screengame:MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// Shrinks this object on screens at least 480 wide and at most 1200 tall.
-		if (Screen.width >= 480 && Screen.height <= 1200) {
+		// Shrinks this object on screens at least 480 wide and at most 1200 tall, 854 tall ones
+		// to 0.83 by 1.
+		if (Screen.width >= 480 && Screen.height <= 1200 && Screen.height != 854) {
 			transform.localScale = new Vector2 (0.88f, 0.88f);
 		} else if (Screen.width >= 480 && Screen.height == 854) {
 			transform.localScale = new Vector2 (0.83f, 1f);

@@ -87,9 +87,11 @@ public class Jobs
 		Assert.True(ResultController.IsPause);
 		Assert.NotNull(Play.Find("finishscene(Clone)"));
 		float y = car.position.y;
+		Play.Printed.Clear();
 		Play.Key(KeyCode.Escape);
 		Play.Frames(2);
 		Assert.True(Coll.IsPlaingGame);
+		Assert.Contains("sound: game music", Play.Printed);
 		Assert.Null(Play.Find("finishscene(Clone)"));
 		Assert.True(car.position.y > y);
 	}
@@ -286,8 +288,11 @@ public class Jobs
 		Assert.Equal(1, Enumerable.Range(0, 3).Count(i => Play.Find("background" + i) != null));
 		Assert.Equal(2, Play.Count("block0(Clone)"));
 		var car = Play.Find("carcar");
+		Play.Click(60, 300);
+		Assert.Equal(-0.02f, car.transform.position.x, 4);
 		Input.HostTouch(TouchPhase.Began, 60, 100, 0);
 		Play.Frames(1);
+		Assert.True(Play.Find("carcar/body").transform.localRotation == Quaternion.Euler(new Vector3(0, 0, 25)));
 		for (int i = 0; i < 10; i++)
 		{
 			Input.HostTouch(TouchPhase.Moved, 60, 100, 0);
@@ -298,7 +303,7 @@ public class Jobs
 		Input.HostTouch(TouchPhase.Moved, 60, 100, 0);
 		Input.HostTouch(TouchPhase.Moved, 420, 100, 1);
 		Play.Frames(1);
-		Assert.Equal(x + 2 * 6 * 0.02f, car.transform.position.x, 4);
+		Assert.Equal(x - 2 * 6 * 0.02f, car.transform.position.x, 4);
 		float light = Play.Find("light").GetComponent<Light>().intensity;
 		Assert.InRange(light, 0.4f, 4f);
 		Play.Seconds(2);

@@ -36,6 +36,7 @@ public static class Play
 		Move.speed = 10;
 		Move.distance = Move.tempdistance = Move.timer = Move.timerForSpeed = Move.timerForSpeedUp = Move.pTop = 0;
 		Move.timerMax = 4;
+		Move.Count_Zombie_Max = 0;
 		Move.Energy = Move.EnergyMax;
 		Move.IsGenerSpeedUp = Move.IsNewWeapon = Move.IsInCollider = false;
 		Move.TypeGuns = Move.CurrentTypeGuns = TypeGun.Pistol;
@@ -57,6 +58,7 @@ public static class Play
 		Swipe.FirstAnimation = false;
 		Muzic.Instance = null;
 		ZombiController.ZombiesBack.Clear();
+		EnemyController.ZobbieRunnerList = new List<GameObject>();
 		GenerateStarts.starts.Clear();
 		GenerateStarts.starts1.Clear();
 		Magnite.starts.Clear();

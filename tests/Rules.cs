@@ -101,6 +101,23 @@ public class Rules
 	}
 
 	[Fact]
+	public void WithFourGunsTheMeterCountsTheLastStageUntilItIsDone()
+	{
+		Play.Load("game", ("zombie", 200));
+		weapons.Count_open_guns = 4;
+		Play.Frames(1);
+		Assert.True(Play.Drawn("(417.4, 538.8, 24, 67.2) meter full"));
+		Play.Load("game", ("zombie", 1600), ("IsHidenMinzure", 1));
+		weapons.Count_open_guns = 4;
+		Play.Frames(1);
+		Coll.IsSetAura = true;
+		RunnerAt(Car.position);
+		Play.Frames(1);
+		Assert.Equal(1601, Move.zombie_deth_count);
+		Assert.False(Move.IsNewWeapon);
+	}
+
+	[Fact]
 	public void ARunnerTouchingTheCarCostsALifeUnlessTheShieldIsOn()
 	{
 		Play.Load("game");
@@ -154,6 +171,17 @@ public class Rules
 		Assert.Equal(1, runner.speed_zombie);
 		var enemy = Play.Find("enemy").transform.position;
 		Assert.InRange(runner.transform.position.y, enemy.y + runner.localvector.y - 0.2f, enemy.y + runner.localvector.y + 0.01f);
+		var stuck = RunnerAt(taxi.position);
+		Play.Frames(2);
+		Assert.True(stuck == null);
+		Assert.Empty(ZombiController.ZombiesBack);
+		taxi = GenerateTukes.IGenerateTukes.currentTukeslist[2].transform.GetChild(0).GetChild(0);
+		var held = RunnerAt(taxi.position + new Vector3(0, 1.2f, 0)).GetComponent<ZombiController>();
+		RunUntil(() => held.speed_zombie == 0);
+		held.transform.position = Play.Find("enemy/destroyline").transform.position - new Vector3(0, 0.1f, 0);
+		Play.Frames(1);
+		Assert.True(held == null);
+		Assert.Empty(ZombiController.ZombiesBack);
 	}
 
 	[Fact]
@@ -376,6 +404,10 @@ public class Rules
 		Play.Click(400, 700);
 		Assert.True(Coll.IsPlaingGame);
 		Assert.False(ResultController.IsPause);
+		Play.Load("game", ("BestResult", 12345));
+		Play.Key(KeyCode.Escape);
+		Play.Frames(1);
+		Assert.Equal(new[] { "digit9", "digit9", "digit9", "digit9" }, Enumerable.Range(0, 4).Select(i => Digit("best/" + i)));
 	}
 
 	[Fact]

@@ -153,6 +153,8 @@ namespace UnityEngine
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
 	}
 
 	public static class Random

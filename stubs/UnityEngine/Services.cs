@@ -161,6 +161,15 @@ namespace UnityEngine
 		public GUIStyle button = new GUIStyle { name = "button" };
 	}
 
+	/// <summary>The GUI event that OnGUI handles: here one pass a frame, the repaint, that also takes the input.</summary>
+	public sealed class Event
+	{
+		public static Event current { get; } = new Event();
+		public EventType type { get { return EventType.Repaint; } }
+	}
+
+	public enum EventType { Repaint }
+
 	/// <summary>
 	/// Drawn once a frame. A button is true in the frame of a click inside its rect (top-left
 	/// origin), and the first control drawn that holds the point takes the click.
