@@ -13,9 +13,7 @@ public class Asuns : MonoBehaviour
 	/// </summary>
 	IEnumerator Start ()
 	{
-		AsyncOperation async = Application.LoadLevelAsync ("game");
-		
-		yield return async;
+		yield return Application.LoadLevelAsync ("game");
 	
 	}
 }

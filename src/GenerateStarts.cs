@@ -42,7 +42,6 @@ public class GenerateStarts : MonoBehaviour
     {
         InstanceGenerateStarts = this;
         random = new System.Random();
-        InstanceGenerateStarts = this;
         currentStartslist = new List<GameObject>();
         // A missing key reads as 0, so the meter is shown unless the setting was saved as 1.
         IsHidenMinzure = Convert.ToBoolean(PlayerPrefs.GetInt("IsHidenMinzure"));

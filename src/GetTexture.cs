@@ -7,7 +7,6 @@ public class GetTexture : MonoBehaviour
     public static Color32 CurrentCorol2;
     private Color32[] mass;
     private SpriteRenderer mesh;
-    private UnityEngine.Color temp;
     private float timer;
     private int i;
     public static int itemroad = 1;
@@ -31,8 +30,7 @@ public class GetTexture : MonoBehaviour
         // and so on.
         if (timer / 2 >= i)
         {
-            temp = mass[Random.Range(0, 6)];
-            CurrentCorol2 = (Color32)temp;
+            CurrentCorol2 = mass[Random.Range(0, 6)];
             itemroad++;
             i++;
 
@@ -72,6 +70,6 @@ public class GetTexture : MonoBehaviour
                 CurrentCorol.b--;
             }
         }
-        mesh.color = (Color)CurrentCorol;
+        mesh.color = CurrentCorol;
     }
 }

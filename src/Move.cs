@@ -516,8 +516,8 @@ public class Move : MonoBehaviour
 
     public static void SetNullPosition()
     {
-        main.transform.position = (Vector2)new Vector2(main.transform.position.x, -3.5f);
-        maincar.transform.position = (Vector2)new Vector2(maincar.transform.position.x, -3.5f);
+        main.transform.position = new Vector2(main.transform.position.x, -3.5f);
+        maincar.transform.position = new Vector2(maincar.transform.position.x, -3.5f);
     }
 
     private void Touch()
@@ -790,10 +790,7 @@ public class Move : MonoBehaviour
                 StatusBar.statusbarInstance.components[i].SetActive(false);
             }
 
-            var id = (int)CurrentTypeGuns;
-            var componen = StatusBar.statusbarInstance.components[id];
-
-            componen.SetActive(true);
+            StatusBar.statusbarInstance.components[(int)CurrentTypeGuns].SetActive(true);
 
         }
         else if (o.name.Equals("magnit(Clone)"))
@@ -858,10 +855,7 @@ public class Move : MonoBehaviour
             component.SetActive(false);
         }
 
-        var id = (int)TypeGuns;
-
-        var componen = StatusBar.statusbarInstance.components[id];
-        componen.SetActive(true);
+        StatusBar.statusbarInstance.components[(int)TypeGuns].SetActive(true);
     }
 
 

@@ -275,17 +275,13 @@ public class ResultController : MonoBehaviour
         besttens = _best / 10;
         bestsingle = _best - besttens * 10;
 
-        SpriteRenderer nums = bestrezultlist[0].gameObject.GetComponent<SpriteRenderer>();
-        nums.sprite = numbers[bestsingle];
+        bestrezultlist[0].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[bestsingle];
 
-        SpriteRenderer nums1 = bestrezultlist[1].gameObject.GetComponent<SpriteRenderer>();
-        nums1.sprite = numbers[besttens];
+        bestrezultlist[1].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[besttens];
 
-        SpriteRenderer nums2 = bestrezultlist[2].gameObject.GetComponent<SpriteRenderer>();
-        nums2.sprite = numbers[besthundreds];
+        bestrezultlist[2].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[besthundreds];
 
-        SpriteRenderer nums3 = bestrezultlist[3].gameObject.GetComponent<SpriteRenderer>();
-        nums3.sprite = numbers[bestthousands];
+        bestrezultlist[3].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[bestthousands];
     }
 
     /// <summary>
@@ -302,17 +298,13 @@ public class ResultController : MonoBehaviour
         distancetens = (int)(_best / 10);
         distancesingle = (int)(_best - distancetens * 10);
 
-        SpriteRenderer nums = distancelist[0].gameObject.GetComponent<SpriteRenderer>();
-        nums.sprite = numbers[distancesingle];
+        distancelist[0].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancesingle];
 
-        SpriteRenderer nums1 = distancelist[1].gameObject.GetComponent<SpriteRenderer>();
-        nums1.sprite = numbers[distancetens];
+        distancelist[1].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancetens];
 
-        SpriteRenderer nums2 = distancelist[2].gameObject.GetComponent<SpriteRenderer>();
-        nums2.sprite = numbers[distancehundreds];
+        distancelist[2].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancehundreds];
 
-        SpriteRenderer nums3 = distancelist[3].gameObject.GetComponent<SpriteRenderer>();
-        nums3.sprite = numbers[distancetthousands];
+        distancelist[3].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancetthousands];
     }
 
     /// <summary>
@@ -328,17 +320,13 @@ public class ResultController : MonoBehaviour
         zombtens = _best / 10;
         zombsingle = _best - zombtens * 10;
 
-        SpriteRenderer nums = zomblist[0].gameObject.GetComponent<SpriteRenderer>();
-        nums.sprite = numbers[zombsingle];
+        zomblist[0].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[zombsingle];
 
-        SpriteRenderer nums1 = zomblist[1].gameObject.GetComponent<SpriteRenderer>();
-        nums1.sprite = numbers[zombtens];
+        zomblist[1].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[zombtens];
 
-        SpriteRenderer nums2 = zomblist[2].gameObject.GetComponent<SpriteRenderer>();
-        nums2.sprite = numbers[zombhundreds];
+        zomblist[2].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[zombhundreds];
 
-        SpriteRenderer nums3 = zomblist[3].gameObject.GetComponent<SpriteRenderer>();
-        nums3.sprite = numbers[zombthousands];
+        zomblist[3].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[zombthousands];
     }
 
     /// <summary>

@@ -32,17 +32,13 @@ public class ZombResult:MonoBehaviour
 
 		// zomblist runs from the ones digit to the thousands digit, and numbers is indexed by
 		// digit value, 0 to 9.
-		SpriteRenderer Num1 = zomblist [0].gameObject.GetComponent<SpriteRenderer> ();
-		Num1.sprite = numbers [zombsingle];
+		zomblist [0].gameObject.GetComponent<SpriteRenderer> ().sprite = numbers [zombsingle];
 		
-		SpriteRenderer Num2 = zomblist [1].gameObject.GetComponent<SpriteRenderer> ();
-		Num2.sprite = numbers [zombtens];
+		zomblist [1].gameObject.GetComponent<SpriteRenderer> ().sprite = numbers [zombtens];
 		
-		SpriteRenderer Num3 = zomblist [2].gameObject.GetComponent<SpriteRenderer> ();
-		Num3.sprite = numbers [zombhundreds];
+		zomblist [2].gameObject.GetComponent<SpriteRenderer> ().sprite = numbers [zombhundreds];
 
-		SpriteRenderer Num4 = zomblist [3].gameObject.GetComponent<SpriteRenderer> ();
-		Num4.sprite = numbers [zombthousands];
+		zomblist [3].gameObject.GetComponent<SpriteRenderer> ().sprite = numbers [zombthousands];
 		
 	}
 		

@@ -212,7 +212,7 @@ public class ZombiController:MonoBehaviour
 			Move.zombie_deth_count=0;
 			PlayerPrefs.SetInt ("zombie", 0);
 			weapons.Count_open_guns=2;
-			GenerateStarts.size_one_zomb=((float)Screen.width) * 1.05f / Move.Count_Zombie_Max;
+			GenerateStarts.size_one_zomb=Screen.width * 1.05f / Move.Count_Zombie_Max;
 			Move.SetNewWeapon(TypeGun.Uzy);
 			StatusBar.ClearStatusBar();
 
@@ -222,7 +222,7 @@ public class ZombiController:MonoBehaviour
 			Move.zombie_deth_count=0;
 			PlayerPrefs.SetInt ("zombie", 0);
 
-			GenerateStarts.size_one_zomb=((float)Screen.width) * 1.05f / Move.Count_Zombie_Max;
+			GenerateStarts.size_one_zomb=Screen.width * 1.05f / Move.Count_Zombie_Max;
 			weapons.Count_open_guns=3;
 			Move.SetNewWeapon(TypeGun.Ak);
 			StatusBar.ClearStatusBar();

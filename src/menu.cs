@@ -22,7 +22,7 @@ public class menu : MonoBehaviour
 
 	private void Start()
 	{
-		menu.screen = (float)Screen.width;
+		menu.screen = Screen.width;
 		this.animPlay = this.Play.GetComponent<Animator>();
 		this.anim = base.GetComponent<Animator>();
 		this.animRang = this.Rang.GetComponent<Animator>();
@@ -34,7 +34,7 @@ public class menu : MonoBehaviour
 	{
 		// Play becomes clickable at 5.5 s, 1.5 s after Update activates the Play and Rang objects
 		// at 4 s.
-		if (menu.WindowsMenu == 0 && menu.timermenu >= 5.5f && GUI.Button(new Rect((float)Screen.width / 4f, (float)Screen.height / 2.7f, (Screen.width / 2), (Screen.height / 8)), string.Empty, this.ButtonPlay))
+		if (menu.WindowsMenu == 0 && menu.timermenu >= 5.5f && GUI.Button(new Rect(Screen.width / 4f, Screen.height / 2.7f, (Screen.width / 2), (Screen.height / 8)), string.Empty, this.ButtonPlay))
 		{
 			this.animPlay.SetInteger("playEnd", 1);
 			this.animRang.SetInteger("RangEnd", 1);
@@ -48,32 +48,32 @@ public class menu : MonoBehaviour
 			//// popup windows ////
 
 			// zvezda
-			if (GUI.Button(new Rect((float)Screen.width/5.5f, (float)Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
+			if (GUI.Button(new Rect(Screen.width/5.5f, Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
 			{
 				this.animWindowSkills.SetInteger("star", 1);
 			}
 
 			//magnit
-			if (GUI.Button(new Rect((float)Screen.width/2.9f, (float)Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
+			if (GUI.Button(new Rect(Screen.width/2.9f, Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
 			{
 				this.animWindowSkills.SetInteger("magnet", 1);
 			}
 
 			//RIP
-			if (GUI.Button(new Rect((float)Screen.width/1.94f, (float)Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
+			if (GUI.Button(new Rect(Screen.width/1.94f, Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
 			{
 				this.animWindowSkills.SetInteger("rip", 1);
 			}
 
 			//x2
-			if (GUI.Button(new Rect((float)Screen.width/1.48f, (float)Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
+			if (GUI.Button(new Rect(Screen.width/1.48f, Screen.height/1.7f , (Screen.width/7), Screen.height/10f ), string.Empty))
 			{
 				this.animWindowSkills.SetInteger("x2", 1);
 			}
 
 			//// end popup windows ////
 
-			if (GUI.Button(new Rect((float)Screen.width/4f, (float)Screen.height/1.38f, (Screen.width/2), (Screen.height/8)), string.Empty))
+			if (GUI.Button(new Rect(Screen.width/4f, Screen.height/1.38f, (Screen.width/2), (Screen.height/8)), string.Empty))
 			{
 				Application.LoadLevel("asuns");
 			}
@@ -88,7 +88,7 @@ public class menu : MonoBehaviour
 			menu.timermenu += Time.deltaTime;
 			// The logo animation starts at 3.5 s, half a second before the Play and Rang objects
 			// are activated.
-			if ((double)menu.timermenu >= 3.5)
+			if (menu.timermenu >= 3.5f)
 			{
 				this.anim.SetInteger("logotip", 1);
 			}
