@@ -12,7 +12,7 @@ public class CarColor : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Reapplied each frame, so a change to GetTexture.CurrentCorol shows at once.
-		mesh.materials [0].color = GetTexture.CurrentCorol;
+		// Reapplied each frame, so a change to GetTexture.CurrentColor shows at once.
+		mesh.materials [0].color = GetTexture.CurrentColor;
 	}
 }

@@ -9,13 +9,13 @@ public class CollectionRoads : MonoBehaviour {
     public static List<GameObject> Roads;
     public static List<StarGroup> startsmini;
     public static List<GameObject> disposedstarts;
-    public static List<Star> Alltarts;
+    public static List<Star> AllStarts;
     
     private SpriteRenderer[] meshes;
 	// Use this for initialization
 	void Start () {
         Roads = roads;
-        Alltarts = new List<Star>();
+        AllStarts = new List<Star>();
         startsmini = new List<StarGroup>();
         random = new System.Random();
         disposedstarts = new List<GameObject>();
@@ -131,7 +131,7 @@ public class CollectionRoads : MonoBehaviour {
     }
     void Update(){
         foreach (var m in meshes)
-            m.color = GetTexture.CurrentCorol;
+            m.color = GetTexture.CurrentColor;
     } 
 
 }

@@ -12,7 +12,7 @@ public class ElapsedTimer : MonoBehaviour {
 		// Stops counting at 999999 seconds and whenever end.stop is non-zero.
 		if (end.stop == 0 && ElapsedSeconds < 999999) { ElapsedSeconds += Time.deltaTime; }
 
-		sekstyle.normal.textColor = GetTexture.CurrentCorol;
+		sekstyle.normal.textColor = GetTexture.CurrentColor;
 	}
 
 	void OnGUI (){

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Static fields mirror the inspector fields so the static spawn methods can use them; Start must
-/// run before GeneretaeZombiesRunners.
+/// run before GenerateZombiesRunners.
 /// </summary>
 public class EnemyController : MonoBehaviour {
 
@@ -88,7 +88,7 @@ public class EnemyController : MonoBehaviour {
     /// Spawns 1 or 2 runners, since the int max is exclusive, one tuke gap above the hero at a
     /// random x from -3.2 to 3.4.
     /// </summary>
-    public static void GeneretaeZombiesRunners(Vector3 hero_position)
+    public static void GenerateZombiesRunners(Vector3 hero_position)
     {
         foreach (float item in positions_zombies)
         {

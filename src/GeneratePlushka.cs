@@ -175,7 +175,7 @@ public class GeneratePlushka : MonoBehaviour {
         return pos;
     }
 
-    public static void CleaFishka()
+    public static void ClearFishka()
     {
         foreach (GameObject item in curentFishkalist)
         {

@@ -3,8 +3,8 @@ using UnityEngine;
 public class GetTexture : MonoBehaviour
 {
 
-    public static Color32 CurrentCorol;
-    public static Color32 CurrentCorol2;
+    public static Color32 CurrentColor;
+    public static Color32 TargetColor;
     private Color32[] mass;
     private SpriteRenderer mesh;
     private float timer;
@@ -19,8 +19,8 @@ public class GetTexture : MonoBehaviour
         // Color holds floats clamped to 0..1, so 225 and 255 both end up as 255 once turned into
         // Color32.
         mass = new Color32[] { new Color(0, 0, 225), new Color(0, 255, 0), new Color(255, 0, 0), new Color(0, 255, 255), new Color(255, 0, 255), new Color(255, 255, 0) };
-        CurrentCorol = mass[Random.Range(0, 6)];
-        CurrentCorol2 = mass[Random.Range(0, 6)];
+        CurrentColor = mass[Random.Range(0, 6)];
+        TargetColor = mass[Random.Range(0, 6)];
         mesh = gameObject.GetComponent<SpriteRenderer>();
     }
     void Update()
@@ -30,46 +30,46 @@ public class GetTexture : MonoBehaviour
         // and so on.
         if (timer / 2 >= i)
         {
-            CurrentCorol2 = mass[Random.Range(0, 6)];
+            TargetColor = mass[Random.Range(0, 6)];
             itemroad++;
             i++;
 
         }
         // Each channel moves one step per frame toward the target, so how fast the fade goes
         // depends on frame rate; a 0-to-255 change takes 255 frames.
-        if (CurrentCorol.r != CurrentCorol2.r)
+        if (CurrentColor.r != TargetColor.r)
         {
-            if (CurrentCorol.r < CurrentCorol2.r)
+            if (CurrentColor.r < TargetColor.r)
             {
-                CurrentCorol.r++;
+                CurrentColor.r++;
             }
-            else if (CurrentCorol.r > CurrentCorol2.r)
+            else if (CurrentColor.r > TargetColor.r)
             {
-                CurrentCorol.r--;
+                CurrentColor.r--;
             }
         }
-        if (CurrentCorol.g != CurrentCorol2.g)
+        if (CurrentColor.g != TargetColor.g)
         {
-            if (CurrentCorol.g < CurrentCorol2.g)
+            if (CurrentColor.g < TargetColor.g)
             {
-                CurrentCorol.g++;
+                CurrentColor.g++;
             }
-            else if (CurrentCorol.g > CurrentCorol2.g)
+            else if (CurrentColor.g > TargetColor.g)
             {
-                CurrentCorol.g--;
+                CurrentColor.g--;
             }
         }
-        if (CurrentCorol.b != CurrentCorol2.b)
+        if (CurrentColor.b != TargetColor.b)
         {
-            if (CurrentCorol.b < CurrentCorol2.b)
+            if (CurrentColor.b < TargetColor.b)
             {
-                CurrentCorol.b++;
+                CurrentColor.b++;
             }
-            else if (CurrentCorol.b > CurrentCorol2.b)
+            else if (CurrentColor.b > TargetColor.b)
             {
-                CurrentCorol.b--;
+                CurrentColor.b--;
             }
         }
-        mesh.color = CurrentCorol;
+        mesh.color = CurrentColor;
     }
 }

@@ -113,7 +113,7 @@ public class Move : MonoBehaviour
     }
     public static float zero = 0;
 
-    private float @with = 3.5f;
+    private float width = 3.5f;
     private float height = 6.5f;
 
     public static int CountFullRoad = 0;
@@ -347,7 +347,7 @@ public class Move : MonoBehaviour
             }
             else
             {
-                EnemyController.GeneretaeZombiesRunners(gameObject.transform.position);
+                EnemyController.GenerateZombiesRunners(gameObject.transform.position);
                 timer = 0;
 
                 if (!Coll.IsUnlimitedWeapon)
@@ -442,17 +442,17 @@ public class Move : MonoBehaviour
             // which is not tied to frame time.
             if (screen.GSensor == 0)
             {
-                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / with, Screen.width / height), "  ", right) && !IsInCollider)
+                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ", right) && !IsInCollider)
                 {
                     car.transform.Translate(0.1f, 0, 0);
                 }
-                if (GUI.RepeatButton(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / with, Screen.width / height), "  ", left) && !IsInCollider)
+                if (GUI.RepeatButton(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ", left) && !IsInCollider)
                 {
                     car.transform.Translate(-0.1f, 0, 0);
                 }
                 // When both steer buttons are held, the full-screen fire button is skipped so
                 // steering taps do not shoot.
-                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / with, Screen.width / height), "  ") && (GUI.RepeatButton(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / with, Screen.width / height), "  ")))
+                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ") && (GUI.RepeatButton(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ")))
                 {
 
                 }
@@ -461,7 +461,7 @@ public class Move : MonoBehaviour
                 {
                     if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), "  "))
                     {
-                        shooting.IsShotting = true;
+                        shooting.IsShooting = true;
                     }
                 }
 

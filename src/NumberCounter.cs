@@ -87,7 +87,7 @@ public class NumberCounter : MonoBehaviour
         {
             animator.speed = 0;
         }
-        else if (i == ResultController.distancetthousands && name == "3")
+        else if (i == ResultController.distancethousands && name == "3")
         {
             animator.speed = 0;
         }

@@ -26,7 +26,7 @@ public class ResultController : MonoBehaviour
     public static int zombhundreds;
     public static int zombtens;
     public static int zombsingle;
-    public static int distancetthousands;
+    public static int distancethousands;
     public static int distancehundreds;
     public static int distancetens;
     public static int distancesingle;
@@ -65,7 +65,7 @@ public class ResultController : MonoBehaviour
 
         audio.Play();
         bloodS = blood;
-        // When shown as a pause screen, the blood effect is hidden. ClearGmeSceneParam turns it
+        // When shown as a pause screen, the blood effect is hidden. ClearGameSceneParam turns it
         // back on through bloodS.
         if (IsPause)
         {
@@ -98,7 +98,7 @@ public class ResultController : MonoBehaviour
             // Left button: resets the run state and loads "menu1".
             if (GUI.Button(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / 3f, Screen.width / 6.5f), "  ", style))
             {
-                ClearGmeSceneParam();
+                ClearGameSceneParam();
                 Application.LoadLevel("menu1");
             }
 
@@ -119,7 +119,7 @@ public class ResultController : MonoBehaviour
 
     private void LoadGameScene()
     {
-        ClearGmeSceneParam();
+        ClearGameSceneParam();
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ public class ResultController : MonoBehaviour
     /// <summary>
     /// Full reset for a new run. bloodS must already be set by Start.
     /// </summary>
-    public static void ClearGmeSceneParam()
+    public static void ClearGameSceneParam()
     {
         Move.ChickenS.SetActive(true);
 
@@ -162,7 +162,7 @@ public class ResultController : MonoBehaviour
     private void ReportScore()
     {
         int _score = PlayerPrefs.GetInt("BestResult");
-        int _zzomb_kill = PlayerPrefs.GetInt("zombie_main_deth_count");
+        int _zomb_kill = PlayerPrefs.GetInt("zombie_main_deth_count");
 
         if (screen.IsAuthentificate)
         {
@@ -173,7 +173,7 @@ public class ResultController : MonoBehaviour
                 }
             });
 
-            Social.ReportScore(_zzomb_kill, "YOUR_LEADERBOARD_ID_KILLS", (success) =>
+            Social.ReportScore(_zomb_kill, "YOUR_LEADERBOARD_ID_KILLS", (success) =>
             {
                 if (success)
                 {
@@ -291,8 +291,8 @@ public class ResultController : MonoBehaviour
     {
         float _best = Mathf.Min(Move.distance, 9999);
 
-        distancetthousands = (int)(_best / 1000);
-        _best = _best - distancetthousands * 1000;
+        distancethousands = (int)(_best / 1000);
+        _best = _best - distancethousands * 1000;
         distancehundreds = (int)(_best / 100);
         _best = _best - distancehundreds * 100;
         distancetens = (int)(_best / 10);
@@ -304,7 +304,7 @@ public class ResultController : MonoBehaviour
 
         distancelist[2].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancehundreds];
 
-        distancelist[3].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancetthousands];
+        distancelist[3].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancethousands];
     }
 
     /// <summary>
@@ -342,7 +342,7 @@ public class ResultController : MonoBehaviour
         Time.timeScale = 1;
         GenerateTukes.InstanceGenerateTukes.ClearAllTukes();
         GenerateStarts.InstanceGenerateStarts.ClearAllStars();
-        GeneratePlushka.CleaFishka();
+        GeneratePlushka.ClearFishka();
         BackgroundMotion.BackgroundMotionInstance.SetStartPosition();
         EnemyController.ClearZombieRunners();
         EnemyController.SetStartPositionZombies();

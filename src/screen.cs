@@ -9,7 +9,7 @@ public class screen:MonoBehaviour
 	
 	public float timer;
 
-	private float with = 3f;
+	private float width = 3f;
 	private float height = 8f;
 	
 	public static bool IsAuthentificate;
@@ -83,14 +83,14 @@ public class screen:MonoBehaviour
 	void OnGUI ()
 	{	
 		// Buttons are a third of the screen width wide, an eighth tall, and centred horizontally.
-		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / with / 2, Screen.height * 0.48f, Screen.width / with, Screen.width / height), " ", play)) {
+		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / width / 2, Screen.height * 0.48f, Screen.width / width, Screen.width / height), " ", play)) {
 			AutoFade.LoadLevel ("game", 1, 0.1f, Color.black);
 		}
-		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / with / 2, Screen.height * 0.63f, Screen.width / with, Screen.width / height), "  ", gun)) {
+		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / width / 2, Screen.height * 0.63f, Screen.width / width, Screen.width / height), "  ", gun)) {
 			AutoFade.LoadLevel ("weapons", 1, 0.1f, Color.black);
 
 		}
-		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / with / 2, Screen.height * 0.78f, Screen.width / with, Screen.width / height), "  ", rating)) {
+		if (GUI.Button (new Rect (Screen.width / 2 - Screen.width / width / 2, Screen.height * 0.78f, Screen.width / width, Screen.width / height), "  ", rating)) {
 			if(IsAuthentificate){
 				ShowRating();
 			}

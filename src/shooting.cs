@@ -13,7 +13,7 @@ public class shooting : MonoBehaviour
 
 	public int lifetime = 10;
 
-	public static bool IsShotting;
+	public static bool IsShooting;
 
 	public static bool IsShootingUzi;
 
@@ -96,9 +96,9 @@ public class shooting : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown(0) && screen.GSensor == 1 && Coll.IsPlaingGame)
 		{
-			shooting.IsShotting = true;
+			shooting.IsShooting = true;
 		}
-		if (shooting.IsShotting && Coll.IsPlaingGame)
+		if (shooting.IsShooting && Coll.IsPlaingGame)
 		{
 			// Element 0 still active means at least one round is left.
 			if (ProgressBar.puliS[0].active)
@@ -106,17 +106,17 @@ public class shooting : MonoBehaviour
 				shooting.countBullet = 0;
 				if (Move.CurrentTypeGuns == TypeGun.Pistol)
 				{
-					this.ShootFomPostol();
+					this.ShootFromPistol();
 					AudioSource.PlayClipAtPoint(this.shot_pistol, Vector3.zero, 1f);
 				}
 				else if (Move.CurrentTypeGuns == TypeGun.Uzy)
 				{
-					this.ShootFomUzy();
+					this.ShootFromUzy();
 					AudioSource.PlayClipAtPoint(this.shot_uzy, Vector3.zero, 1f);
 				}
 				else if (Move.CurrentTypeGuns == TypeGun.Ak)
 				{
-					this.ShootFomUzAk();
+					this.ShootFromAk();
 					AudioSource.PlayClipAtPoint(this.shot_ak, Vector3.zero, 1f);
 				}
 				else if (Move.CurrentTypeGuns == TypeGun.Drb)
@@ -154,11 +154,11 @@ public class shooting : MonoBehaviour
 					break;
 				}
 			}
-			shooting.IsShotting = false;
+			shooting.IsShooting = false;
 		}
 	}
 
-	private void ShootFomUzy()
+	private void ShootFromUzy()
 	{
 		// When CurrentTypeGuns differs from the base TypeGuns, a temporary weapon is active. Three
 		// pulls fire without calling Shoot, so they use no ammo. The fourth pull fires nothing,
@@ -188,7 +188,7 @@ public class shooting : MonoBehaviour
 		}
 	}
 
-	private void ShootFomUzAk()
+	private void ShootFromAk()
 	{
 		if (Move.TypeGuns != TypeGun.Ak)
 		{
@@ -332,7 +332,7 @@ public class shooting : MonoBehaviour
 		}
 	}
 
-	private void ShootFomPostol()
+	private void ShootFromPistol()
 	{
 		if (ProgressBar.puliS[0].active)
 		{

@@ -122,7 +122,7 @@ public class Jobs
 		Move.zombie_main_deth_count = 40;
 		Play.Frames(1);
 		var car = Play.Find("carcar").transform;
-		EnemyController.GeneretaeZombiesRunners(car.position);
+		EnemyController.GenerateZombiesRunners(car.position);
 		var runner = EnemyController.ZobbieRunnerList[0];
 		runner.transform.position = new Vector3(0.3f, car.position.y + 4, 0);
 		Play.Click(240, 300);
@@ -211,7 +211,7 @@ public class Jobs
 		Play.Seconds(2);
 		Coll.heroLifeCounter = 1;
 		var car = Play.Find("carcar").transform;
-		EnemyController.GeneretaeZombiesRunners(car.position);
+		EnemyController.GenerateZombiesRunners(car.position);
 		EnemyController.ZobbieRunnerList[0].transform.position = car.position + new Vector3(0, 1, 0);
 		Play.Frames(2);
 		Assert.False(Coll.IsPlaingGame);
@@ -240,14 +240,14 @@ public class Jobs
 	{
 		Play.Load("game");
 		Play.Frames(1);
-		Color32 before = GetTexture.CurrentCorol, now = before;
+		Color32 before = GetTexture.CurrentColor, now = before;
 		int item = GetTexture.itemroad;
 		for (int i = 0; i < 600; i++)
 		{
-			before = GetTexture.CurrentCorol;
+			before = GetTexture.CurrentColor;
 			Play.Frames(1);
-			Color32 target = GetTexture.CurrentCorol2;
-			now = GetTexture.CurrentCorol;
+			Color32 target = GetTexture.TargetColor;
+			now = GetTexture.CurrentColor;
 			Assert.Equal(before.r + System.Math.Sign(target.r - before.r), now.r);
 			Assert.Equal(before.g + System.Math.Sign(target.g - before.g), now.g);
 			Assert.Equal(before.b + System.Math.Sign(target.b - before.b), now.b);

@@ -50,7 +50,7 @@ public static class Play
 		weapons.Count_open_guns = 1;
 		screen.GSensor = 0;
 		screen.IsAuthentificate = false;
-		shooting.IsShotting = shooting.IsShootingUzi = shooting.IsShootingAk = false;
+		shooting.IsShooting = shooting.IsShootingUzi = shooting.IsShootingAk = false;
 		shooting.shoots = shooting.countBullet = 0;
 		menu.timermenu = menu.WindowsMenu = 0;
 		Swipe.SwipeLevel = 0;

@@ -11,7 +11,7 @@ public class Rules
 	/// <summary>Spawns runners as the run does and puts the first at a point.</summary>
 	static GameObject RunnerAt(Vector3 position)
 	{
-		EnemyController.GeneretaeZombiesRunners(Car.position);
+		EnemyController.GenerateZombiesRunners(Car.position);
 		var runner = EnemyController.ZobbieRunnerList.Last();
 		runner.transform.position = position;
 		return runner;
