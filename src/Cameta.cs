@@ -10,9 +10,9 @@ public class Cameta : MonoBehaviour {
     public GameObject CametaObject;
     GameObject currentcameta;
     /// <summary>
-    /// X and Y hold the current comet's direction; i picks which side the next comet comes from.
+    /// X and Y hold the current comet's direction; side picks where the next comet comes from.
     /// </summary>
-    int X, Y, i;
+    int X, Y, side;
     float CametaXApper;
     public int StartTimeForCameta = 5;//каждые сколько секунд начинается создание камет
     public int DistancLifeCameta = 50;//дистанция перед уничтожением
@@ -20,7 +20,7 @@ public class Cameta : MonoBehaviour {
 	// Use this for initialization
 
 	void Start () {
-        StartCoroutine(YourFunctionName());
+        StartCoroutine(SpawnComets());
 	}
 	
 	// Update is called once per frame
@@ -36,28 +36,28 @@ public class Cameta : MonoBehaviour {
             {
                 // Gives 1 to 4. Even values spawn from the left moving right, odd ones from the
                 // right moving left.
-                i = Random.Range(1, 5);
+                side = Random.Range(1, 5);
                 Destroy(currentcameta);
                 
             }
         }
 	}
 
-    IEnumerator YourFunctionName()
+    IEnumerator SpawnComets()
     {
         while (true)
         {
             yield return new WaitForSeconds(StartTimeForCameta);
-            // i starts at 0, so the first comet comes from the left.
-            if (i %2 == 0)
-                CametaGO();
+            // side starts at 0, so the first comet comes from the left.
+            if (side %2 == 0)
+                CametaFromLeft();
             else
-                CametaGO2();
+                CametaFromRight();
         }
     }
 
 
-    void CametaGO()
+    void CametaFromLeft()
     {
         X = Random.Range(15, 30);
         Y = Random.Range(-30, -15);
@@ -66,7 +66,7 @@ public class Cameta : MonoBehaviour {
            new Quaternion()) as GameObject;
     }
 
-    void CametaGO2()
+    void CametaFromRight()
     {
         X = Random.Range(-30, -15);
         Y = Random.Range(-30, -15);

@@ -24,18 +24,18 @@ public class CollectionRoads : MonoBehaviour {
         meshes = new SpriteRenderer[16];
         for (int i = 0; i < 16; i++)
             meshes[i] = Roads[i].GetComponent<SpriteRenderer>();
-        foreach (GameObject r in Roads)
+        foreach (GameObject road in Roads)
         {
-            if (r.name != "start" && r.name != "end")
+            if (road.name != "start" && road.name != "end")
             {
                 // Each road other than "start" and "end" adds three consecutive groups,
                 // star1..star3, all hidden at first.
-                startsmini.Add(new StarGroup(GameObject.Find("collection/" + r.name + "/star1"), "star1", r.name));
-                GameObject.Find("collection/" + r.name + "/star1").SetActive(false);
-                startsmini.Add(new StarGroup(GameObject.Find("collection/" + r.name + "/star2"), "star2", r.name));
-                GameObject.Find("collection/" + r.name + "/star2").SetActive(false);
-                startsmini.Add(new StarGroup(GameObject.Find("collection/" + r.name + "/star3"), "star3", r.name));
-                GameObject.Find("collection/" + r.name + "/star3").SetActive(false);
+                startsmini.Add(new StarGroup(GameObject.Find("collection/" + road.name + "/star1"), "star1", road.name));
+                GameObject.Find("collection/" + road.name + "/star1").SetActive(false);
+                startsmini.Add(new StarGroup(GameObject.Find("collection/" + road.name + "/star2"), "star2", road.name));
+                GameObject.Find("collection/" + road.name + "/star2").SetActive(false);
+                startsmini.Add(new StarGroup(GameObject.Find("collection/" + road.name + "/star3"), "star3", road.name));
+                GameObject.Find("collection/" + road.name + "/star3").SetActive(false);
             }
 
         }
@@ -52,9 +52,9 @@ public class CollectionRoads : MonoBehaviour {
         }
         if (disposedstarts.Count > 0)
         {
-            foreach (var i in disposedstarts)
+            foreach (var star in disposedstarts)
             {
-                i.SetActive(true);
+                star.SetActive(true);
             }
         }
         // Replaced with a new list so stars already turned back on are not shown again on the next
@@ -63,16 +63,16 @@ public class CollectionRoads : MonoBehaviour {
     }
     private static void SetAllActiveFalse()
     {
-        foreach (StarGroup i in startsmini)
+        foreach (StarGroup group in startsmini)
         {
-            i.stargroup.SetActive(false);
+            group.stargroup.SetActive(false);
         }
     }
     private static void SetStartPositionAllStars()
     {
-        foreach (Star i in Magnite.starts1)
+        foreach (Star star in Magnite.starts1)
         {
-            i.star.transform.localPosition = i.vector;
+            star.star.transform.localPosition = star.vector;
         }
         // Cleared after the stars are moved back so each saved position is restored once only.
         Magnite.starts1 = new List<Star>();

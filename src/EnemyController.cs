@@ -54,14 +54,14 @@ public class EnemyController : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        foreach (GameObject ZombieS in ZobbieRunnerList)
+        foreach (GameObject zombie in ZobbieRunnerList)
         {
-            float speed_zombie = ZombieS.GetComponent<ZombiController>().speed_zombie;
+            float speed_zombie = zombie.GetComponent<ZombiController>().speed_zombie;
             if (speed_zombie != 0)
             {
                 // Each zombie moves at a sixth of Move.speed times its own factor; a factor of 0
                 // leaves it standing.
-                ZombieS.transform.Translate(0, Move.speed / 6 * Time.deltaTime * speed_zombie, 0);
+                zombie.transform.Translate(0, Move.speed / 6 * Time.deltaTime * speed_zombie, 0);
             }
         }
     }
@@ -127,9 +127,9 @@ public class EnemyController : MonoBehaviour {
     /// </summary>
     public static void ClearZombieRunners()
     {
-        foreach (GameObject ZombieS in ZobbieRunnerList)
+        foreach (GameObject zombie in ZobbieRunnerList)
         {
-            Destroy(ZombieS);
+            Destroy(zombie);
         }
         ZobbieRunnerList.Clear();
     }
@@ -142,9 +142,9 @@ public class EnemyController : MonoBehaviour {
     {
         foreach (var item in Move.ZombiesS)
         {
-            ZombiController zum = item.GetComponent<ZombiController>();
-            zum.ZombieToStartPosition();
-            zum.speed_zombie = 1;
+            ZombiController zombie = item.GetComponent<ZombiController>();
+            zombie.ZombieToStartPosition();
+            zombie.speed_zombie = 1;
             item.GetComponent<Animator>().speed = 1;
         }
     }

@@ -16,7 +16,7 @@ public class GeneratePlushka : MonoBehaviour {
     /// Line number within the round on which each pickup appears.
     /// </summary>
     public static int wait_for_magnit = 1;
-    public static int wait_for_shit = 2;
+    public static int wait_for_shield = 2;
     public static int wait_for_gun = 3;
     public static int wait_for_unlimitedWeaponMode = 1;
 
@@ -52,7 +52,7 @@ public class GeneratePlushka : MonoBehaviour {
         // line.
         wait_for_magnit = Random.Range(1, 5);
         wait_for_gun = Random.Range(1, 5);
-        wait_for_shit = Random.Range(1, 5);
+        wait_for_shield = Random.Range(1, 5);
         wait_for_unlimitedWeaponMode = Random.Range(1, 5);
 
     }
@@ -69,7 +69,7 @@ public class GeneratePlushka : MonoBehaviour {
         {
             GenerateMagnite();
         }
-        if (Counter_lines == wait_for_shit)
+        if (Counter_lines == wait_for_shield)
         {
             GenerateShealder();
         }
@@ -96,15 +96,15 @@ public class GeneratePlushka : MonoBehaviour {
     { 
 
         Vector3 position_objects = generatorObject.transform.position;
-        Vector3 V3 = GenerateVector3();
-        position_fishka_list.Add(V3); 
+        Vector3 offset = GenerateVector3();
+        position_fishka_list.Add(offset); 
 
        
         // The index is 0 to 2, so gunslist needs at least three entries.
         int index = UnityEngine.Random.RandomRange(0, 3);
         // One and a half gaps above the generator plus the offset, e.g. generator y 50, gap 10,
         // offset y -1 gives y 64.
-        Vector3 pos_spawn = new Vector3(position_objects.x + V3.x, position_objects.y + V3.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
+        Vector3 pos_spawn = new Vector3(position_objects.x + offset.x, position_objects.y + offset.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
 
         curentFishkalist.Add(Instantiate(gunslistS[index], pos_spawn, Quaternion.identity) as GameObject);
 
@@ -114,12 +114,12 @@ public class GeneratePlushka : MonoBehaviour {
     {
 
         Vector3 position_objects = generatorObject.transform.position;
-        Vector3 V3 = GenerateVector3();
-        position_fishka_list.Add(V3);
+        Vector3 offset = GenerateVector3();
+        position_fishka_list.Add(offset);
 
 
         int index = UnityEngine.Random.RandomRange(0, 3);
-        Vector3 pos_spawn = new Vector3(V3.x, position_objects.y + V3.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
+        Vector3 pos_spawn = new Vector3(offset.x, position_objects.y + offset.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
 
         curentFishkalist.Add(Instantiate(Instance.magnite, pos_spawn, Quaternion.identity) as GameObject);
 
@@ -130,12 +130,12 @@ public class GeneratePlushka : MonoBehaviour {
         
 
         Vector3 position_objects = generatorObject.transform.position;
-        Vector3 V3 = GenerateVector3();
-        position_fishka_list.Add(V3);
+        Vector3 offset = GenerateVector3();
+        position_fishka_list.Add(offset);
 
 
         int index = UnityEngine.Random.RandomRange(0, 3);
-        Vector3 pos_spawn = new Vector3(position_objects.x + V3.x, position_objects.y + V3.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
+        Vector3 pos_spawn = new Vector3(position_objects.x + offset.x, position_objects.y + offset.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
 
         curentFishkalist.Add(Instantiate(Instance.shealder, pos_spawn, Quaternion.identity) as GameObject);
 
@@ -144,12 +144,12 @@ public class GeneratePlushka : MonoBehaviour {
     public static void GenerateUnlimitedWeaponMode()
     {
         Vector3 position_objects = generatorObject.transform.position;
-        Vector3 V3 = GenerateVector3();
-        position_fishka_list.Add(V3);
+        Vector3 offset = GenerateVector3();
+        position_fishka_list.Add(offset);
 
 
         int index = UnityEngine.Random.RandomRange(0, 3);
-        Vector3 pos_spawn = new Vector3(V3.x, position_objects.y + V3.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
+        Vector3 pos_spawn = new Vector3(offset.x, position_objects.y + offset.y + GenerateTukes.HeightBetweenTukesS * 1.5f, 0);
 
         curentFishkalist.Add(Instantiate(Instance.unlimitedWeaponMode, pos_spawn, Quaternion.identity) as GameObject);
     }

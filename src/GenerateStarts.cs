@@ -56,7 +56,7 @@ public class GenerateStarts : MonoBehaviour
         SetStartPositionAllStarsMagnite();
         SetStartPositionAllStars();
 
-        var MainChick = Move.carS.transform.position.y;
+        var carY = Move.carS.transform.position.y;
         // Indices 0..4 in shuffled order give a random pick with no repeats inside one call.
         var RndList = Enumerable.Range(0, 5).OrderBy(n => random.Next()).ToArray();
 
@@ -66,7 +66,7 @@ public class GenerateStarts : MonoBehaviour
             {
                 // The first batch starts 8 units above the player. With the player at y=2 and
                 // spacing 4, the groups land at 14, 18 and 22.
-                startslist[RndList[j - 1]].transform.position = new Vector3(0, MainChick + 8 + HeightBettwenStarts * j, 1);
+                startslist[RndList[j - 1]].transform.position = new Vector3(0, carY + 8 + HeightBettwenStarts * j, 1);
                 startslist[RndList[j - 1]].SetActive(true);
                 currentStartslist.Add(startslist[RndList[j - 1]]);
                 TempCurrentStartslist.Add(startslist[RndList[j - 1]]);
@@ -76,7 +76,7 @@ public class GenerateStarts : MonoBehaviour
         {
             // Later batches stack above the newest group. A slot is left empty when all five
             // groups are already in currentStartslist.
-            var LastObject = currentStartslist[currentStartslist.Count - 1].transform.position.y;
+            var topY = currentStartslist[currentStartslist.Count - 1].transform.position.y;
             for (int j = 1; j < 4; j++)
             {
                 foreach (int temp in RndList)
@@ -84,7 +84,7 @@ public class GenerateStarts : MonoBehaviour
                     GameObject obj = startslist[temp];
                     if (!currentStartslist.Contains(obj))
                     {
-                        obj.transform.position = new Vector3(0, LastObject + HeightBettwenStarts * j, 1);
+                        obj.transform.position = new Vector3(0, topY + HeightBettwenStarts * j, 1);
                         obj.SetActive(true);
                         // Children switched off in an earlier pass are turned back on before the
                         // group is reused.

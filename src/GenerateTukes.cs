@@ -40,7 +40,7 @@ public class GenerateTukes : MonoBehaviour
 
     public void GenerateTukesList()
     {
-        var MainChick = Move.carS.transform.position.y;
+        var carY = Move.carS.transform.position.y;
         // Shuffled indices 0..8 give a random order with no repeats inside one call.
         var RndList = Enumerable.Range(0, 9).OrderBy(n => random.Next()).ToArray();
         if (TukesGenerationCount == 0)
@@ -49,7 +49,7 @@ public class GenerateTukes : MonoBehaviour
             // y=0 and spacing 5, the groups land at 10, 15 and 20.
             for (int j = 0; j < 3; j++)
             {
-                tukeslist[RndList[j]].transform.position = new Vector3(0, MainChick + 10 + HeightBetweenTukes * j, tukeslist[RndList[j]].transform.position.z);
+                tukeslist[RndList[j]].transform.position = new Vector3(0, carY + 10 + HeightBetweenTukes * j, tukeslist[RndList[j]].transform.position.z);
                 tukeslist[RndList[j]].SetActive(true);
                 currentTukeslist.Add(tukeslist[RndList[j]]);
                 tempCurrentTukeslist.Add(tukeslist[RndList[j]]);
@@ -59,7 +59,7 @@ public class GenerateTukes : MonoBehaviour
         {
             // Later batches stack above the newest group with j from 1 to 3. The first unused
             // shuffled entry is taken, and its slots are rotated first.
-            var LastObject = currentTukeslist[currentTukeslist.Count - 1].transform.position.y;
+            var topY = currentTukeslist[currentTukeslist.Count - 1].transform.position.y;
             for (int j = 1; j < 4; j++)
             {
                 foreach (int temp in RndList)
@@ -68,7 +68,7 @@ public class GenerateTukes : MonoBehaviour
                     if (!currentTukeslist.Contains(obj))
                     {
                         ChangePositionForTukes(obj);
-                        obj.transform.position = new Vector3(0, LastObject + HeightBetweenTukes * j, obj.transform.position.z);
+                        obj.transform.position = new Vector3(0, topY + HeightBetweenTukes * j, obj.transform.position.z);
                         obj.SetActive(true);
                         currentTukeslist.Add(obj);
                         tempCurrentTukeslist.Add(obj);
@@ -108,9 +108,9 @@ public class GenerateTukes : MonoBehaviour
 
     public void GenereteTukies()
     {
-        foreach (GameObject snikers in tukeslist)
+        foreach (GameObject tuke in tukeslist)
         {
-            GenereteSpritesForCar(snikers);
+            GenereteSpritesForCar(tuke);
         }
     }
 
@@ -119,11 +119,11 @@ public class GenerateTukes : MonoBehaviour
     /// </summary>
     public void GenereteCollidersForTukes()
     {
-        foreach (GameObject snikers in tukeslist)
+        foreach (GameObject tuke in tukeslist)
         {
-            for (int i = 0; i < snikers.transform.childCount; i++)
+            for (int i = 0; i < tuke.transform.childCount; i++)
             {
-                GameObject v = snikers.transform.GetChild(i).gameObject;
+                GameObject v = tuke.transform.GetChild(i).gameObject;
                 if (v.name == "snop" && v.GetComponent<PolygonCollider2D>() == null)
                 {
                     v.AddComponent<PolygonCollider2D>();
@@ -166,15 +166,15 @@ public class GenerateTukes : MonoBehaviour
             GameObject v = g.transform.GetChild(i).gameObject;
             if (v.name == "snop")
             {
-                GameObject truba = CarsS[UnityEngine.Random.Range(0, CarsS.Count)];
-                var newTaxi = Instantiate(truba) as GameObject;
-                newTaxi.transform.parent = v.transform;
-                newTaxi.name = "snop";
-                newTaxi.transform.localPosition = new Vector3(0, 0, 0);
+                GameObject carPrefab = CarsS[UnityEngine.Random.Range(0, CarsS.Count)];
+                var newCar = Instantiate(carPrefab) as GameObject;
+                newCar.transform.parent = v.transform;
+                newCar.name = "snop";
+                newCar.transform.localPosition = new Vector3(0, 0, 0);
                 // The integer overload of Random.Range excludes its maximum, so the tilt is a
                 // whole number of degrees from -20 to 19.
-                newTaxi.transform.Rotate(new Vector3(0, 0, UnityEngine.Random.Range(-20, 20)));
-                newTaxi.AddComponent<Snop>();
+                newCar.transform.Rotate(new Vector3(0, 0, UnityEngine.Random.Range(-20, 20)));
+                newCar.AddComponent<Snop>();
             }
         }
     }

@@ -5,10 +5,10 @@ public class GetTexture : MonoBehaviour
 
     public static Color32 CurrentColor;
     public static Color32 TargetColor;
-    private Color32[] mass;
+    private Color32[] palette;
     private SpriteRenderer mesh;
     private float timer;
-    private int i;
+    private int picks;
     public static int itemroad = 1;
 
 
@@ -18,9 +18,9 @@ public class GetTexture : MonoBehaviour
 
         // Color holds floats clamped to 0..1, so 225 and 255 both end up as 255 once turned into
         // Color32.
-        mass = new Color32[] { new Color(0, 0, 225), new Color(0, 255, 0), new Color(255, 0, 0), new Color(0, 255, 255), new Color(255, 0, 255), new Color(255, 255, 0) };
-        CurrentColor = mass[Random.Range(0, 6)];
-        TargetColor = mass[Random.Range(0, 6)];
+        palette = new Color32[] { new Color(0, 0, 225), new Color(0, 255, 0), new Color(255, 0, 0), new Color(0, 255, 255), new Color(255, 0, 255), new Color(255, 255, 0) };
+        CurrentColor = palette[Random.Range(0, 6)];
+        TargetColor = palette[Random.Range(0, 6)];
         mesh = gameObject.GetComponent<SpriteRenderer>();
     }
     void Update()
@@ -28,11 +28,11 @@ public class GetTexture : MonoBehaviour
         timer += Time.deltaTime;
         // Picks a new target colour each time timer passes the next two-second mark: at 0s, 2s, 4s
         // and so on.
-        if (timer / 2 >= i)
+        if (timer / 2 >= picks)
         {
-            TargetColor = mass[Random.Range(0, 6)];
+            TargetColor = palette[Random.Range(0, 6)];
             itemroad++;
-            i++;
+            picks++;
 
         }
         // Each channel moves one step per frame toward the target, so how fast the fade goes

@@ -293,12 +293,12 @@ public class Move : MonoBehaviour
 
             // A zombie with speed_zombie 0 stays put; otherwise its speed is scaled relative to
             // the road.
-            foreach (var zeki in Zombies)
+            foreach (var zombie in Zombies)
             {
-                float speed_zombie = zeki.GetComponent<ZombiController>().speed_zombie;
+                float speed_zombie = zombie.GetComponent<ZombiController>().speed_zombie;
                 if (speed_zombie != 0)
                 {
-                    zeki.transform.Translate(zero, speed / 6 * Time.deltaTime * speed_zombie, zero);
+                    zombie.transform.Translate(zero, speed / 6 * Time.deltaTime * speed_zombie, zero);
                 }
             }
 
@@ -313,19 +313,19 @@ public class Move : MonoBehaviour
                 {
                     // Tilt is halved then clamped to ±0.3 units per frame, e.g. acceleration.x 0.8
                     // gives 0.4, clamped to 0.3.
-                    float temp = (Input.acceleration.x / 2);
-                    if (temp > 0) {
-                        if (temp > 0.3f) {
-                            temp = 0.3f;
+                    float tilt = (Input.acceleration.x / 2);
+                    if (tilt > 0) {
+                        if (tilt > 0.3f) {
+                            tilt = 0.3f;
                         }
-                    } else if (temp < 0) {
-                        if (temp < -0.3f) {
-                            temp = -0.3f;
+                    } else if (tilt < 0) {
+                        if (tilt < -0.3f) {
+                            tilt = -0.3f;
                         }
                     }
 
                     if(!IsInCollider)
-                        car.transform.Translate(temp, 0, 0);
+                        car.transform.Translate(tilt, 0, 0);
                 }
 
                 // Hard clamp keeps the car within ±board (3.5) across the road whatever moved it
@@ -381,7 +381,8 @@ public class Move : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts toward the next speed-up offer; count2 tallies how many offers have been shown.
+    /// Counts toward the next speed-up offer; SpeedUpOfferCount tallies how many offers have been
+    /// shown.
     /// </summary>
     private void GenerSpeedUp()
     {
@@ -394,11 +395,11 @@ public class Move : MonoBehaviour
             timerForSpeed = 0;
             IsGenerSpeedUp = true;
             speedUpS.SetActive(true);
-            count2++;
+            SpeedUpOfferCount++;
         }
     }
 
-    public int count2 { get; set; }
+    public int SpeedUpOfferCount { get; set; }
 
     private void OnGUI()
     {
@@ -501,14 +502,14 @@ public class Move : MonoBehaviour
     {
         Debug.Log("End");
 
-        var different = carS.transform.position.y - enemyS.transform.position.y;
+        var gap = carS.transform.position.y - enemyS.transform.position.y;
 
         MainCameraS.transform.position = StartCamPosition;
 
         StartPosTouch = new Vector3(StartPosTouch.x, 0, StartPosTouch.z);
 
         carS.transform.position = new Vector3(carS.transform.position.x, StartCarPosition.y, StartCarPosition.z);
-        enemyS.transform.position = new Vector3(enemyS.transform.position.x, carS.transform.position.y - different, StartEnemyPosition.z);
+        enemyS.transform.position = new Vector3(enemyS.transform.position.x, carS.transform.position.y - gap, StartEnemyPosition.z);
 
         CountFullRoad += 1;
 
@@ -589,14 +590,14 @@ public class Move : MonoBehaviour
 
             backrgound.transform.Translate(zero, -speed * Time.deltaTime, zero);
 
-            foreach (var twoDot in GenerateTukes.IGenerateTukes.tempCurrentTukeslist)
+            foreach (var tuke in GenerateTukes.IGenerateTukes.tempCurrentTukeslist)
             {
-                twoDot.transform.Translate(zero, -speed * Time.deltaTime, zero);
+                tuke.transform.Translate(zero, -speed * Time.deltaTime, zero);
             }
 
-            foreach (var twoDot1 in GenerateStarts.InstanceGenerateStarts.TempCurrentStartslist)
+            foreach (var starGroup in GenerateStarts.InstanceGenerateStarts.TempCurrentStartslist)
             {
-                twoDot1.transform.Translate(zero, -speed * Time.deltaTime, zero);
+                starGroup.transform.Translate(zero, -speed * Time.deltaTime, zero);
             }
 
             if (car.transform.position.y > UpperBoard.transform.position.y)
@@ -662,14 +663,14 @@ public class Move : MonoBehaviour
             backrgound.transform.Translate(zero, -speed * Time.deltaTime, zero);
 
 
-            foreach (var twoDot in GenerateTukes.IGenerateTukes.tempCurrentTukeslist)
+            foreach (var tuke in GenerateTukes.IGenerateTukes.tempCurrentTukeslist)
             {
-                twoDot.transform.Translate(zero, -speed * Time.deltaTime, zero);
+                tuke.transform.Translate(zero, -speed * Time.deltaTime, zero);
             }
 
-            foreach (var twoDot1 in GenerateStarts.InstanceGenerateStarts.TempCurrentStartslist)
+            foreach (var starGroup in GenerateStarts.InstanceGenerateStarts.TempCurrentStartslist)
             {
-                twoDot1.transform.Translate(zero, -speed * Time.deltaTime, zero);
+                starGroup.transform.Translate(zero, -speed * Time.deltaTime, zero);
             }
 
             if (car.transform.position.y > UpperBoard.transform.position.y)

@@ -289,14 +289,14 @@ public class ResultController : MonoBehaviour
     /// </summary>
     private void GenerateDistance()
     {
-        float _best = Mathf.Min(Move.distance, 9999);
+        float _distance = Mathf.Min(Move.distance, 9999);
 
-        distancethousands = (int)(_best / 1000);
-        _best = _best - distancethousands * 1000;
-        distancehundreds = (int)(_best / 100);
-        _best = _best - distancehundreds * 100;
-        distancetens = (int)(_best / 10);
-        distancesingle = (int)(_best - distancetens * 10);
+        distancethousands = (int)(_distance / 1000);
+        _distance = _distance - distancethousands * 1000;
+        distancehundreds = (int)(_distance / 100);
+        _distance = _distance - distancehundreds * 100;
+        distancetens = (int)(_distance / 10);
+        distancesingle = (int)(_distance - distancetens * 10);
 
         distancelist[0].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[distancesingle];
 
@@ -312,13 +312,13 @@ public class ResultController : MonoBehaviour
     /// </summary>
     public void GenerateZomb()
     {
-        int _best = Move.zombie_main_deth_count;
-        zombthousands = _best / 1000;
-        _best = _best - zombthousands * 1000;
-        zombhundreds = _best / 100;
-        _best = _best - zombhundreds * 100;
-        zombtens = _best / 10;
-        zombsingle = _best - zombtens * 10;
+        int _kills = Move.zombie_main_deth_count;
+        zombthousands = _kills / 1000;
+        _kills = _kills - zombthousands * 1000;
+        zombhundreds = _kills / 100;
+        _kills = _kills - zombhundreds * 100;
+        zombtens = _kills / 10;
+        zombsingle = _kills - zombtens * 10;
 
         zomblist[0].gameObject.GetComponent<SpriteRenderer>().sprite = numbers[zombsingle];
 

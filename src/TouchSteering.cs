@@ -28,8 +28,8 @@ public class TouchSteering : MonoBehaviour
         get; set;
     }
     private float board = 2.8f;
-    private bool IsPresButton1;
-    private bool IsPresButton2;
+    private bool IsLeftPressed;
+    private bool IsRightPressed;
 
     public Transform CarRotationTransform
     {
@@ -71,8 +71,8 @@ public class TouchSteering : MonoBehaviour
             {
                 if (Input.touchCount != 2)
                 {
-                    IsPresButton2 = false;
-                    IsPresButton1 = false;
+                    IsRightPressed = false;
+                    IsLeftPressed = false;
                     if (touch.phase == TouchPhase.Ended && RightTexture.HitTest(touch.position))
                     {
                         CarRotationTransform.localRotation = NeutralRotation;
@@ -84,11 +84,11 @@ public class TouchSteering : MonoBehaviour
 
                     if (touch.phase == TouchPhase.Moved && LeftTexture.HitTest(touch.position))
                     {
-                        IsPresButton1 = true;
+                        IsLeftPressed = true;
                     }
                     if (touch.phase == TouchPhase.Moved && RightTexture.HitTest(touch.position))
                     {
-                        IsPresButton2 = true;
+                        IsRightPressed = true;
                     }
 
                     if (touch.phase == TouchPhase.Began && LeftTexture.HitTest(touch.position))
@@ -100,31 +100,31 @@ public class TouchSteering : MonoBehaviour
                         CarRotationTransform.localRotation = qMinus25;
                     }
 
-                    if (IsPresButton2)
+                    if (IsRightPressed)
                     {
-                        PressButton2();
+                        SteerRight();
                     }
-                    else if (IsPresButton1)
+                    else if (IsLeftPressed)
                     {
-                        PressButton1();
+                        SteerLeft();
                     }
                 }
                 else
                 {
-                    if (IsPresButton2)
+                    if (IsRightPressed)
                     {
-                        PressButton22();
+                        SteerRightSlow();
                     }
-                    else if (IsPresButton1)
+                    else if (IsLeftPressed)
                     {
-                        PressButton11();
+                        SteerLeftSlow();
                     }
                 }
             }
         }
     }
 
-    private void PressButton1()
+    private void SteerLeft()
     {
         if (CarRotationTransform.localRotation == qMinus25)
         {
@@ -139,7 +139,7 @@ public class TouchSteering : MonoBehaviour
         }
     }
 
-    private void PressButton2()
+    private void SteerRight()
     {
         if (CarRotationTransform.localRotation == qPlus25)
         {
@@ -152,7 +152,7 @@ public class TouchSteering : MonoBehaviour
         }
     }
 
-    private void PressButton11()
+    private void SteerLeftSlow()
     {
         if (CarRotationTransform.localRotation == qMinus25)
         {
@@ -165,7 +165,7 @@ public class TouchSteering : MonoBehaviour
         }
     }
 
-    private void PressButton22()
+    private void SteerRightSlow()
     {
         if (CarRotationTransform.localRotation == qPlus25)
         {

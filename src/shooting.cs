@@ -244,8 +244,8 @@ public class shooting : MonoBehaviour
 	private void GoUziTempFire()
 	{
 		// The bullet spawns just ahead of the car and gets an upward push of 300.
-		Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.3f, Move.carS.transform.position.y + 0.6f, 0f), Quaternion.identity);
-		transform.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+		Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.3f, Move.carS.transform.position.y + 0.6f, 0f), Quaternion.identity);
+		newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 		this.timer.Start();
 	}
 
@@ -253,8 +253,8 @@ public class shooting : MonoBehaviour
 	{
 		if (ProgressBar.puliS[0].active)
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.3f, Move.carS.transform.position.y + 0.6f, 0f), Quaternion.identity);
-			transform.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+			Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.3f, Move.carS.transform.position.y + 0.6f, 0f), Quaternion.identity);
+			newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 			this.timer.Start();
 		}
 		shooting.Shoot();
@@ -262,8 +262,8 @@ public class shooting : MonoBehaviour
 
 	private void GoAkTempFire()
 	{
-		Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.1f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
-		transform.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+		Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.1f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
+		newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 		this.timer2.Start();
 	}
 
@@ -271,8 +271,8 @@ public class shooting : MonoBehaviour
 	{
 		if (ProgressBar.puliS[0].active)
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.1f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
-			transform.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+			Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.1f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
+			newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 			this.timer2.Start();
 		}
 		shooting.Shoot();
@@ -285,18 +285,18 @@ public class shooting : MonoBehaviour
 		{
 			if (i == 0)
 			{
-				Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.1f, Move.carS.transform.position.y + 0.85f, 0f), Quaternion.identity);
-				transform.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+				Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.1f, Move.carS.transform.position.y + 0.85f, 0f), Quaternion.identity);
+				newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 			}
 			else if (i == 1)
 			{
-				Transform transform2 = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.4f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
-				transform2.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+				Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.4f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
+				newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 			}
 			else if (i == 2)
 			{
-				Transform transform3 = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x - 0.3f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
-				transform3.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+				Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x - 0.3f, Move.carS.transform.position.y + 0.8f, 0f), Quaternion.identity);
+				newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 			}
 		}
 	}
@@ -314,20 +314,20 @@ public class shooting : MonoBehaviour
 	{
 		if (!Coll.IsUnlimitedWeapon)
 		{
-			// num becomes the lowest inactive index, or Count if all rounds are active. The round
-			// just before it is cleared. Example: 5 icons with 0–2 active gives num = 3, so index
-			// 2 is cleared. If num is 0, nothing is cleared.
-			int num = ProgressBar.puliS.Count;
+			// firstEmpty becomes the lowest inactive index, or Count if all rounds are active. The
+			// round just before it is cleared. Example: 5 icons with 0–2 active gives firstEmpty = 3,
+			// so index 2 is cleared. If firstEmpty is 0, nothing is cleared.
+			int firstEmpty = ProgressBar.puliS.Count;
 			for (int i = ProgressBar.puliS.Count - 1; i >= 0; i--)
 			{
 				if (!ProgressBar.puliS[i].active)
 				{
-					num = i;
+					firstEmpty = i;
 				}
 			}
-			if (num != 0)
+			if (firstEmpty != 0)
 			{
-				ProgressBar.puliS[num - 1].SetActive(false);
+				ProgressBar.puliS[firstEmpty - 1].SetActive(false);
 			}
 		}
 	}
@@ -336,8 +336,8 @@ public class shooting : MonoBehaviour
 	{
 		if (ProgressBar.puliS[0].active)
 		{
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.3f, Move.carS.transform.position.y + 0.6f, 0f), Quaternion.identity);
-			transform.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
+			Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.bullet, new Vector3(Move.carS.transform.position.x + 0.3f, Move.carS.transform.position.y + 0.6f, 0f), Quaternion.identity);
+			newBullet.rigidbody2D.AddForce(new Vector3(0f, 300f, 0f));
 		}
 		Move.ChickenS.GetComponent<Animator>().SetInteger("pos", 1);
 		shooting.Shoot();

@@ -186,7 +186,7 @@ public class Jobs
 		Play.Load("game");
 		Play.Frames(1);
 		GeneratePlushka.wait_for_magnit = 1;
-		GeneratePlushka.wait_for_gun = GeneratePlushka.wait_for_shit = GeneratePlushka.wait_for_unlimitedWeaponMode = 4;
+		GeneratePlushka.wait_for_gun = GeneratePlushka.wait_for_shield = GeneratePlushka.wait_for_unlimitedWeaponMode = 4;
 		while (GeneratePlushka.Counter_lines == 0)
 			Engine.Frame();
 		var magnet = Play.Find("magnit(Clone)");

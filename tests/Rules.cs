@@ -302,7 +302,7 @@ public class Rules
 		Play.Load("game");
 		Play.Frames(1);
 		Move.timerMax = 1e9f;
-		GeneratePlushka.wait_for_magnit = GeneratePlushka.wait_for_gun = GeneratePlushka.wait_for_shit = GeneratePlushka.wait_for_unlimitedWeaponMode = 9;
+		GeneratePlushka.wait_for_magnit = GeneratePlushka.wait_for_gun = GeneratePlushka.wait_for_shield = GeneratePlushka.wait_for_unlimitedWeaponMode = 9;
 		GeneratePlushka.GenerateShealder();
 		GeneratePlushka.GenerateUnlimitedWeaponMode();
 		foreach (var pickup in GeneratePlushka.curentFishkalist)
