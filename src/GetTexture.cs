@@ -19,8 +19,8 @@ public class GetTexture : MonoBehaviour
         // Color holds floats clamped to 0..1, so 225 and 255 both end up as 255 once turned into
         // Color32.
         palette = new Color32[] { new Color(0, 0, 225), new Color(0, 255, 0), new Color(255, 0, 0), new Color(0, 255, 255), new Color(255, 0, 255), new Color(255, 255, 0) };
-        CurrentColor = palette[Random.Range(0, 6)];
-        TargetColor = palette[Random.Range(0, 6)];
+        CurrentColor = palette[Random.Range(0, palette.Length)];
+        TargetColor = palette[Random.Range(0, palette.Length)];
         mesh = gameObject.GetComponent<SpriteRenderer>();
     }
     void Update()
@@ -30,7 +30,7 @@ public class GetTexture : MonoBehaviour
         // and so on.
         if (timer / 2 >= picks)
         {
-            TargetColor = palette[Random.Range(0, 6)];
+            TargetColor = palette[Random.Range(0, palette.Length)];
             itemroad++;
             picks++;
 

@@ -443,7 +443,7 @@ public class Move : MonoBehaviour
             // which is not tied to frame time.
             if (screen.GSensor == 0)
             {
-                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ", right) && !IsInCollider)
+                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / width, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ", right) && !IsInCollider)
                 {
                     car.transform.Translate(0.1f, 0, 0);
                 }
@@ -453,7 +453,7 @@ public class Move : MonoBehaviour
                 }
                 // When both steer buttons are held, the full-screen fire button is skipped so
                 // steering taps do not shoot.
-                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / 3.5f, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ") && (GUI.RepeatButton(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ")))
+                if (GUI.RepeatButton(new Rect(Screen.width - Screen.width / 25 - Screen.width / width, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ") && (GUI.RepeatButton(new Rect(Screen.width / 25, Screen.height * 0.835f, Screen.width / width, Screen.width / height), "  ")))
                 {
 
                 }
